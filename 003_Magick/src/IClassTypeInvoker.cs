@@ -12,7 +12,7 @@ namespace Magick
 
 		public static new IClassType? GetObject (IntPtr handle, global::Android.Runtime.JniHandleOwnership transfer)
 		{
-			return global::Java.Lang.Object.GetObject<Magick.IClassType> (handle, transfer);
+			return global::Java.Lang.Object.GetObject<global::Magick.IClassType> (handle, transfer);
 		}
 
 		/// <summary>

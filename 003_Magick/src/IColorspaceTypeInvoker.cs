@@ -15,7 +15,7 @@ namespace Magick
 		/// </summary>
 		public static new IColorspaceType? GetObject (IntPtr handle, global::Android.Runtime.JniHandleOwnership transfer)
 		{
-			return global::Java.Lang.Object.GetObject<Magick.IColorspaceType> (handle, transfer);
+			return global::Java.Lang.Object.GetObject<global::Magick.IColorspaceType> (handle, transfer);
 		}
 
 		/// <summary>

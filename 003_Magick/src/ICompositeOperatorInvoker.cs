@@ -12,7 +12,7 @@ namespace Magick
 
 		public static new ICompositeOperator? GetObject (IntPtr handle, global::Android.Runtime.JniHandleOwnership transfer)
 		{
-			return global::Java.Lang.Object.GetObject<Magick.ICompositeOperator> (handle, transfer);
+			return global::Java.Lang.Object.GetObject<global::Magick.ICompositeOperator> (handle, transfer);
 		}
 
 		/// <summary>

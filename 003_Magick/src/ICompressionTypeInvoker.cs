@@ -12,7 +12,7 @@ namespace Magick
 
 		public static new ICompressionType? GetObject (IntPtr handle, global::Android.Runtime.JniHandleOwnership transfer)
 		{
-			return global::Java.Lang.Object.GetObject<Magick.ICompressionType> (handle, transfer);
+			return global::Java.Lang.Object.GetObject<global::Magick.ICompressionType> (handle, transfer);
 		}
 
 		/// <summary>

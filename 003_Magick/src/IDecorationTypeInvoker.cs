@@ -12,7 +12,7 @@ namespace Magick
 
 		public static new IDecorationType? GetObject (IntPtr handle, global::Android.Runtime.JniHandleOwnership transfer)
 		{
-			return global::Java.Lang.Object.GetObject<Magick.IDecorationType> (handle, transfer);
+			return global::Java.Lang.Object.GetObject<global::Magick.IDecorationType> (handle, transfer);
 		}
 
 		/// <summary>

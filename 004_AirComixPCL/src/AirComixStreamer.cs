@@ -46,16 +46,9 @@ public class AirComixStreamer
 			}
 		}
 		// count
-		else if (bookmark.GetLazyFileCount() == -1)
+		else
 		{
-			// block
-			using (var archive = ArchiveFactory.Open(lastPath))
-   			{
-   				// Only non-directory entries with a supported image extension count as pages,
-   				// matching the loop below.
-   				var count = archive.Entries.Count(entry => !entry.IsDirectory && entry.Key.IsSupportedImageFile());
-                bookmark.SetLazyFileCount(count);
-   			}
+			TrySetLazyFileCount(bookmark, lastPath);
 		}
 
 		// A partial archive may not yet reach the wanted entry, so read errors are logged and the
@@ -111,6 +104,25 @@ public class AirComixStreamer
 		}
 
 		return false;
+	}
+
+	/// <summary>
+	/// Sets the page count of a bookmark whose count is still unknown (-1) from the finished
+	/// archive at path (the streamed download when null); does nothing until that file exists.
+	/// </summary>
+	public void TrySetLazyFileCount(AirComixBookmark bookmark, string path)
+	{
+		path = path ?? lastPath;
+		if (bookmark.GetLazyFileCount() != -1 || path == null || !PCLFile.FileExists(path))
+			return;
+		// block
+		using (var archive = ArchiveFactory.Open(path))
+		{
+			// Only non-directory entries with a supported image extension count as pages,
+			// matching the loop in ZipStreaming.
+			var count = archive.Entries.Count(entry => !entry.IsDirectory && entry.Key.IsSupportedImageFile());
+			bookmark.SetLazyFileCount(count);
+		}
 	}
 
 	async Task<bool> DownloadImage(AirComixBookmark bookmark, int index, bool forceReload, CancellationToken token)

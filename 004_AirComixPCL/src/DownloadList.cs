@@ -7,7 +7,7 @@ namespace AirComixPCL
 	/// <summary>
 	/// Download completed list.
 	/// </summary>
-	public static class DownloadList
+	public static class DownloadCompleteList
 	{
 		/// <summary>
 		/// Loaded lazily on first access. When nothing is stored, it starts as an empty list.
@@ -16,8 +16,7 @@ namespace AirComixPCL
 		static List<AirComixBookmark> list {
 			get {
 				if (_list == null) {
-					// DownloadManager reads and writes its queue under this same key.
-					_list = PCLSaver.LoadObject<List<AirComixBookmark>>("NewAirComixDownloadList2", null);
+					_list = PCLSaver.LoadObject<List<AirComixBookmark>>(AirComixKeyNames.CompletedList3, null);
 					if (_list == null) {
 						_list = new List<AirComixBookmark>();
 					}
@@ -55,7 +54,7 @@ namespace AirComixPCL
 		public static bool Add(AirComixBookmark bookmark) {
 			lock (list) {
 				list.Add(bookmark);
-				PCLSaver.SaveObject("NewAirComixDownloadList2", list);
+				PCLSaver.SaveObject(AirComixKeyNames.CompletedList3, list);
 				return true;
 			}
 		}
@@ -63,14 +62,21 @@ namespace AirComixPCL
 		public static void RemoveAll() {
 			lock (list) {
 				list.Clear();
-				PCLSaver.SaveObject("NewAirComixDownloadList2", list);
+				PCLSaver.SaveObject(AirComixKeyNames.CompletedList3, list);
+			}
+		}
+
+		public static void Remove(string key) {
+			lock (list) {
+				list.RemoveAll(item => item.Key() == key);
+				PCLSaver.SaveObject(AirComixKeyNames.CompletedList3, list);
 			}
 		}
 
 		public static void RemoveAt(int index) {
 			lock (list) {
 				list.RemoveAt (index);
-				PCLSaver.SaveObject ("NewAirComixDownloadList2", list);
+				PCLSaver.SaveObject (AirComixKeyNames.CompletedList3, list);
 			}
 		}
 	}

@@ -16,6 +16,20 @@ namespace AirComixPCL
 	public static class DownloadManager
 	{
 		/// <summary>
+		/// Queue count after each change; 0 clears the badge.
+		/// </summary>
+		public static event EventHandler<int> BadgeEvent;
+		/// <summary>
+		/// The queued item that left the queue, downloaded or given up.
+		/// </summary>
+		public static event EventHandler<AirComixBookmark> CompleteEvent;
+		/// <summary>
+		/// "OnOff", "Next", "Progress", or "Complete" with the path relative to the local root as
+		/// sender.
+		/// </summary>
+		public static event EventHandler<string> RefreshEvent;
+
+		/// <summary>
 		/// Index by Key over the same items as list, built from list on first use. TryAdd on it
 		/// keeps each Key queued once.
 		/// </summary>
@@ -99,6 +113,7 @@ namespace AirComixPCL
 			} else {
 				DownloadDataSource.Instance.DownloadBadge = "" + remaining;
 			}
+			BadgeEvent?.Invoke(null, remaining);
 		}
 
 
@@ -233,8 +248,7 @@ namespace AirComixPCL
 				if (currentFolder != null) {
 					return currentFolder;
 				}
-				// On an empty queue with no folder set, list[0] throws.
-				return list [0].FolderName ();
+				return list.Count > 0 ? list [0].FolderName () : "";
 			}
 		}
 
@@ -259,6 +273,7 @@ namespace AirComixPCL
 			currentFolder = "...";
 			currentProgress = 0;
 			DownloadDataSource.Instance.Downloading = true;
+			RefreshEvent?.Invoke(null, "OnOff");
 			// Each run gets a fresh token, so cancellations from an earlier run do not carry over.
 			cts = new CancellationTokenSource ();
 			while (list.Count > 0) {
@@ -278,6 +293,7 @@ namespace AirComixPCL
 					// be listed or some files failed. -1 means UserRemove already took the item.
 					if (Remove (bookmark.Key ()) != -1) {
 						DownloadDataSource.Instance.RefreshCommand?.Execute (null);
+						CompleteEvent?.Invoke(null, bookmark);
 						//ダウンロードタブのバッジを更新
 						RefreshBadge ();
 					}
@@ -291,6 +307,7 @@ namespace AirComixPCL
 			locker.Exit();
 			RefreshNotify();
 			DownloadDataSource.Instance.Downloading = false;
+			RefreshEvent?.Invoke(null, "OnOff");
 		}
 
 		/// <summary>
@@ -308,14 +325,14 @@ namespace AirComixPCL
 					return false;
 				}
 				var network = PCLNetwork.GetNetworkStatus ();
-				if (network == NetworkStatus.None) {
+				if (network == NetworkStatus.NotReachable) {
 					return false;
 				}
-				if (!AirComixOption.Allow3g && network == NetworkStatus.Mobile) {
+				if (!AirComixOption.Allow3g && network == NetworkStatus.ReachableViaCarrierDataNetwork) {
 					return false;
 				}
 				// Must match the threshold in ConfirmDownloadable.
-				if (!PCLDevice.CheckFreespace (7777777L)) {
+				if (!PCLUtil.CheckFreespace (7777777L)) {
 					return false;
 				}
 				pause = false;
@@ -335,13 +352,13 @@ namespace AirComixPCL
 			// Runs the same checks with no side effects. Returns the localized alert text, or null
 			// when downloading may proceed.
 			var network = PCLNetwork.GetNetworkStatus ();
-			if (network == NetworkStatus.None) {
+			if (network == NetworkStatus.NotReachable) {
 				return PCLLocal.GetString ("ALERT_INTERNET_FAIL");				
 			}
-			if (!AirComixOption.Allow3g && network == NetworkStatus.Mobile) {
+			if (!AirComixOption.Allow3g && network == NetworkStatus.ReachableViaCarrierDataNetwork) {
 				return PCLLocal.GetString ("ALERT_DOWNLOAD_WIFI");
 			}
-				if (!PCLDevice.CheckFreespace (7777777L)) {
+				if (!PCLUtil.CheckFreespace (7777777L)) {
 				return PCLLocal.GetString ("ALERT_DOWNLOAD_FREESPACE");
 			}
 			return null;
@@ -497,9 +514,10 @@ namespace AirComixPCL
 			var localBookmark = LocalDataSource.LocalBookmark (current);
 			var thumbnail_path = localBookmark.ThumbnailPath ();
 			if (!File.Exists (thumbnail_path)) {
-				await AirComixController.LoadThumbnail (localBookmark, current, thumbnail_path, density).ConfigureAwait (false);
+				await AirComixController.LoadThumbnail (localBookmark, current, thumbnail_path).ConfigureAwait (false);
 			}
-			DownloadListDataSource.Instance.Add(localBookmark);
+			DownloadCompleteList.Add(localBookmark);
+			RefreshEvent?.Invoke(current, "Complete");
 		}
 
 		static CancellationTokenSource cts;
@@ -521,6 +539,7 @@ namespace AirComixPCL
 			if ((DateTime.Now - lastNotify).TotalSeconds > 1) {
 				lastNotify = DateTime.Now;
 				DownloadDataSource.Instance.DownloadProgress = currentProgress;
+				RefreshEvent?.Invoke(null, "Progress");
 			}
 		}
 		/// <summary>
@@ -536,6 +555,7 @@ namespace AirComixPCL
 			DownloadDataSource.Instance.DownloadFolder = CurrentFolder;
 			DownloadDataSource.Instance.DownloadTitle = CurrentTitle;
 			DownloadDataSource.Instance.DownloadProgress = currentProgress;
+			RefreshEvent?.Invoke(null, "Next");
 		}
 		static BitLocker locker = new BitLocker();
 	}

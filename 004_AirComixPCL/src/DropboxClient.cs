@@ -14,10 +14,14 @@ namespace AirComixPCL
 		public static readonly string RedirectUri = "aircomix://YOUR_DROPBOX_APP_KEY/";
 		/// <summary>check dropbox response</summary>
 		private static string state;
+		/// <summary>PKCE verifier of the latest LoginUri, sent with the code exchange.</summary>
+		private static string codeVerifier;
 
 		private class Endpoint
 		{
 			public const string Authorize = "https://www.dropbox.com/oauth2/authorize";
+			public const string Token = "https://api.dropboxapi.com/oauth2/token";
+			public const string GetCurrentAccount = "https://api.dropboxapi.com/2/users/get_current_account";
 			public const string GetAccount = "https://api.dropboxapi.com/2/users/get_account";
 			public const string ListFolder = "https://api.dropboxapi.com/2/files/list_folder";
 			public const string ListFolderContinue = "https://api.dropboxapi.com/2/files/list_folder/continue";
@@ -29,16 +33,19 @@ namespace AirComixPCL
 		/// </summary>
 		public static Uri LoginUri()
 		{
-			// A new random state for each login. ParseResponse accepts only a redirect carrying
-			// the latest value.
+			// A new random state for each login. AddServer accepts only a redirect carrying the
+			// latest value.
 			state = Guid.NewGuid().ToString();
-			// response_type=token returns the token in the redirect URI fragment.
+			codeVerifier = Guid.NewGuid().ToString("N") + Guid.NewGuid().ToString("N");
+			// response_type=code returns a code in the redirect URI query, exchanged with the
+			// verifier for an access and a refresh token (token_access_type=offline).
 			// force_reauthentication makes Dropbox ask for sign-in again.
-			var url = string.Format("{0}?client_id={1}&redirect_uri={2}&response_type=token&state={3}",
+			var url = string.Format("{0}?client_id={1}&redirect_uri={2}&response_type=code&state={3}&code_challenge={4}&code_challenge_method=S256&token_access_type=offline",
 									Endpoint.Authorize,
 									ClientId,
 									RedirectUri,
-									state) + "&force_reauthentication=true";
+									state,
+									RestClient.CodeChallenge(codeVerifier)) + "&force_reauthentication=true";
 			return new Uri(url);
 		}
 
@@ -86,8 +93,19 @@ namespace AirComixPCL
 			return null;
 		}
 
+		public static Task<OAuthToken> GetRefreshToken(string code, CancellationToken ct)
+		{
+			return RestClient.GetRefreshTokenPKCE(Endpoint.Token, code, ClientId, RedirectUri, null, codeVerifier, ct);
+		}
+
+		public static Task<OAuthToken> RefreshToken(string refreshToken, CancellationToken ct)
+		{
+			return RestClient.RefreshToken(Endpoint.Token, refreshToken, ClientId, null, null, ct);
+		}
+
 		public class BasicAccount
 		{
+			public string account_id;
 			public string email;
 		}
 
@@ -165,27 +183,33 @@ namespace AirComixPCL
 			return RestClient.PostDownload(url, accessToken, resume, token);
 		}
 
+		public static Task<string> AddServer(Uri uri, CancellationToken ct) {
+			return AddServer(uri, -1, ct);
+		}
+
 		/// <summary>
 		/// Returns "" on success, otherwise a localized message. editTarget -1 adds a server; any
-		/// other value replaces that entry. The token is kept in Password and the account id in
-		/// UserName.
+		/// other value replaces that entry. The token is kept in TokenStorage under the account id,
+		/// which is the UserName.
 		/// </summary>
 		public static async Task<string> AddServer(Uri uri, int editTarget, CancellationToken ct) {
 			string	failedMessage = PCLLocal.GetString("alert_server_add_failed");
 			try {
-				var response = ParseResponse(uri);
-				if (response != null && !string.IsNullOrEmpty(response.AccessToken)) {
-					var userName = await GetDisplayName(response.AccountId, response.AccessToken, ct).ConfigureAwait (false);
+				var code = PCLUtil.ParseQueryString(uri.AbsoluteUri, "code");
+				var token = code == null || PCLUtil.ParseQueryString(uri.AbsoluteUri, "state") != state ? null : await GetRefreshToken(code, ct).ConfigureAwait (false);
+				if (token != null && !string.IsNullOrEmpty(token.access_token)) {
+					var account = await RestClient.PostText<BasicAccount>(Endpoint.GetCurrentAccount, null, token.access_token, ct).ConfigureAwait (false);
 					
-					if (string.IsNullOrEmpty(userName)) {
+					if (string.IsNullOrEmpty(account?.email)) {
 						return failedMessage;
 					}
 
 					AirComixBookmark server = new AirComixBookmark ();
          			server.TypeName = AirComixBookmark.GetTypeName (typeof(DropboxDataSource));
-					server.UserName = response.AccountId;
-					server.ServerName = userName;
-					server.Password = response.AccessToken;
+					server.UserName = account.account_id;
+					server.ServerName = account.email;
+					server.Password = "Dropbox";
+					TokenStorage.Add(server.UserName, token);
 					if (ServerList.Find (server) != null) {
 						return PCLLocal.GetString ("alert_duplicated_server");
 					}

@@ -8,13 +8,17 @@ namespace AirComixPCL
 {
 	public class DropboxDataSource : AirComixDataSource
 	{
+		public override Task<OAuthToken> RefreshToken(string refreshToken, CancellationToken token) {
+			return DropboxClient.RefreshToken (refreshToken, token);
+		}
+
 		public override async Task<bool> ResumeDownload(AirComixBookmark bookmark, string remotePath, string resumePath, string localPath, CancellationToken token) {
 			//error occurs when you are logged on Chrome and Dropbox.
 			//if the continuous error occurs, you should log out Chrome or Dropbox to reset Token.
 			try {
 				// The length of the partial temp file is the offset the download resumes from.
 				var size = PCLFile.GetFileLength (resumePath);
-				using (var response = await DropboxClient.DownloadAsync (remotePath, bookmark.Password, size, token).ConfigureAwait (false)) {
+				using (var response = await DropboxClient.DownloadAsync (remotePath, await GetAccessToken (bookmark, token).ConfigureAwait (false), size, token).ConfigureAwait (false)) {
 					// Failures return false instead of throwing. Exceptions are logged and also
 					// become false.
 					if (!response.IsSuccessStatusCode) {
@@ -35,7 +39,7 @@ namespace AirComixPCL
 			//error occurs when you are logged on Chrome and Dropbox.
 			//if the continuous error occurs, you should log out Chrome or Dropbox to reset Token.
 			try {
-				using (var response = await DropboxClient.DownloadAsync (remotePath, bookmark.Password, 0, token).ConfigureAwait (false)) {
+				using (var response = await DropboxClient.DownloadAsync (remotePath, await GetAccessToken (bookmark, token).ConfigureAwait (false), 0, token).ConfigureAwait (false)) {
 					if (!response.IsSuccessStatusCode) {
 						return false;
 					}
@@ -76,11 +80,12 @@ namespace AirComixPCL
 		public override async Task<AirComixFolder> GetFolder(AirComixBookmark bookmark, CancellationToken token) {
 			try {
 				AirComixFolder folder = new AirComixFolder ();
-				var list = await DropboxClient.GetListAsync (bookmark.Current, bookmark.Password, token).ConfigureAwait (false);
+				var accessToken = await GetAccessToken (bookmark, token).ConfigureAwait (false);
+				var list = await DropboxClient.GetListAsync (bookmark.Current, accessToken, token).ConfigureAwait (false);
 				ParseFolder (list, folder);
 				//get responses until receives all files
 				while (list.has_more) {
-					list = await DropboxClient.GetListContinueAsync (list.cursor, bookmark.Password, token).ConfigureAwait (false);
+					list = await DropboxClient.GetListContinueAsync (list.cursor, accessToken, token).ConfigureAwait (false);
 					ParseFolder (list, folder);
 				};
 				return folder;

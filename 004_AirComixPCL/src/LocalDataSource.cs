@@ -42,6 +42,17 @@ namespace AirComixPCL
         }
 
         /// <summary>
+        /// The downloads folder, with Current relative to the local root ("Downloads").
+        /// </summary>
+        public static AirComixBookmark DownloadRoot
+        {
+            get
+            {
+                return LocalRoot.ChangeCurrent(AirComixPath.DownloadFolder.RemoveFirstPathComponent(AirComixPath.LocalRootFolder));
+            }
+        }
+
+        /// <summary>
         /// Requires LocalRoot to have been read at least once; otherwise localRoot is still null
         /// and this throws.
         /// </summary>
@@ -72,7 +83,7 @@ namespace AirComixPCL
         /// </summary>
         public static void InitEncoding()
         {
-            var codePage = PCLDevice.GetCodePage();
+            var codePage = PCLUtil.GetCodePage();
             if (codePage != 0)
             {
                 options.ArchiveEncoding.Default = PCLUtil.GetEncoding(codePage);

@@ -148,6 +148,14 @@ namespace AirComixPCL
                 ct);
         }
 
+        /// <summary>
+        /// LoginUri sends no state, so callbackState is not checked.
+        /// </summary>
+        public static Task<OAuthToken> GetRefreshToken(string code, string callbackState, CancellationToken ct)
+        {
+            return GetRefreshToken(code, ct);
+        }
+
         public static Task<OAuthToken> RefreshToken(
             string refreshToken,
             CancellationToken ct)
@@ -199,6 +207,11 @@ namespace AirComixPCL
                 PCLLogger.WriteLog(e.ToString());
                 return failedMessage;
             }
+        }
+
+        public static Task<string> AddServer(Uri uri, CancellationToken ct)
+        {
+            return AddServer(uri, -1, ct);
         }
 
         /// <summary>

@@ -30,6 +30,16 @@ namespace AirComixPCL
         /// Has no token_type, so IsEmpty is true for it.
         /// </summary>
         public static readonly OAuthToken Empty = new OAuthToken();
+
+        /// <summary>
+        /// A token is renewed 300 seconds before it expires: expires_in 3600 means a refresh
+        /// after 3300 seconds.
+        /// </summary>
+        public bool TimeToRefresh()
+        {
+            var d = created.Add(TimeSpan.FromSeconds(expires_in - 300));    //5分前かどうか)
+            return DateTime.Now >= d;
+        }
     }
 
     public static class TokenStorage
@@ -58,19 +68,26 @@ namespace AirComixPCL
             PCLSaver.SaveObject("NewAirComixTokenStorage", table);
         }
 
+        /// <summary>
+        /// Null for an unknown id.
+        /// </summary>
+        public static OAuthToken Get(string id)
+        {
+            table.TryGetValue(id, out var token);
+            return token;
+        }
+
+        public static void Remove(string id)
+        {
+            table.Remove(id);
+            PCLSaver.SaveObject("NewAirComixTokenStorage", table);
+        }
+
         public static bool NeedRefreshToken(string id)
         {
-            OAuthToken token = null;
-            table.TryGetValue(id, out token);
-            if (token == null)
-            {
-                // An unknown id always needs a refresh.
-                return true;
-            }
-            // A token is renewed 300 seconds before it expires: expires_in 3600 means a refresh
-            // after 3300 seconds.
-            var d = token.created.Add(TimeSpan.FromSeconds(token.expires_in - 300));    //5分前かどうか)
-            return DateTime.Now >= d;
+            OAuthToken token = Get(id);
+            // An unknown id always needs a refresh.
+            return token == null || token.TimeToRefresh();
         }
 
         public static string GetAccessToken(string id)

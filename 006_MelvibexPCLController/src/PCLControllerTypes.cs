@@ -10,6 +10,14 @@ namespace Melvibex.PCLController
         Portrait,
     }
 
+    public enum DeviceRotation
+    {
+        Portrait,
+        PortraitRev,
+        Landscape,
+        LandscapeRev,
+    }
+
     public enum DialogButtons
     {
         AbortRetryIgnore,

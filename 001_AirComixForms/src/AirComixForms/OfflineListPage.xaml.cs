@@ -5,7 +5,6 @@ using static Melvibex.PCLController.PCLUtil;
 using static AirComixPCL.AirComixBookmark;
 using Xamarin.Essentials;
 using FFImageLoading.Cache;
-using AirComixOpenSource;
 
 namespace AirComixForms
 {
@@ -28,14 +27,14 @@ namespace AirComixForms
             // from storage.
             if (index == -1) return;
 
-            SupressWarning(SafeButtonHandler(async () =>
+            SafeButtonHandler(async () =>
             {
                 if (await AirComixController.DeleteLocalAtDir(this, bookmark, book.Title))
                 {
                     // The list reloads only when the deletion reports success.
                     await ReloadList(true);
                 }
-            }));
+            }).SupressWarning();
         }
     }
 }

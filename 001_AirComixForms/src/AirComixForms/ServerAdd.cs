@@ -79,7 +79,7 @@ namespace AirComixForms
                         Optional = item.Optional
                     };
 
-                    row.IsCheckCell = item.KeyboardType == ServerNoteKeyboardType.Switch;
+                    row.IsCheckCell = item.KeyboardType == ServerNoteKeyboardType.Boolean;
                     if (!row.IsCheckCell)
                     {
 						row.MaxLength = item.MaxLength;
@@ -90,11 +90,11 @@ namespace AirComixForms
 						}
 						// Password rows keep the default keyboard and only set IsPassword; any
 						// other type also leaves KeyboardType unset.
-						if (item.KeyboardType == ServerNoteKeyboardType.Numeric)
+						if (item.KeyboardType == ServerNoteKeyboardType.Number)
 						{
 							row.KeyboardType = Keyboard.Numeric;
 						}
-						else if (item.KeyboardType == ServerNoteKeyboardType.Url)
+						else if (item.KeyboardType == ServerNoteKeyboardType.URL)
 						{
 							row.KeyboardType = Keyboard.Url;
 						}
@@ -102,7 +102,7 @@ namespace AirComixForms
 						{
 							row.IsPassword = true;
 						}
-						else if (item.KeyboardType == ServerNoteKeyboardType.Normal)
+						else if (item.KeyboardType == ServerNoteKeyboardType.Default)
 						{
 							row.KeyboardType = Keyboard.Create(KeyboardFlags.None);
 						}

@@ -119,7 +119,7 @@ namespace AirComixForms
                                     item.IsPassword = true;
                                 }
                                 break;
-                            case ServerNoteKeyboardType.Normal:
+                            case ServerNoteKeyboardType.Default:
                                 {
                                     item.KeyboardType = Keyboard.Create(KeyboardFlags.None);
                                 }

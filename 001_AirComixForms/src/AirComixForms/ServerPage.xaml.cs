@@ -5,7 +5,6 @@ using Xamarin.Forms;
 using AirComixPCL;
 using System.Threading.Tasks;
 using System.Collections.Generic;
-using Melvibex.PCLModel;
 using Xamarin.Essentials;
 using Xamarin.Forms.Xaml;
 

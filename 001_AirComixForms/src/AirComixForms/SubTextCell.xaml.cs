@@ -1,4 +1,3 @@
-using AirComixForms.ViewModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

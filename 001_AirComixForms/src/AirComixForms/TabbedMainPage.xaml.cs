@@ -51,8 +51,6 @@ namespace AirComixForms
             DownloadDataSource.Instance.RefreshCommand = new Command(RefreshDownload);
             DownloadDataSource.Instance.FreespaceCommand = new Command(FreespaceWarning);
 
-            this.CurrentPageChanged += Handle_CurrentPageChanged;
-
             NavigationPage rpage;
 
             rpage = new NavigationPage(new BookmarkPage());
@@ -99,37 +97,14 @@ namespace AirComixForms
             // Only list pages show download cells; other pages ignore the refresh.
             ListPage page = this.GetCurrentPage() as ListPage;
             if(page != null)
-                page.RefreshDownloadCells();
+                (page.BindingContext as ListViewModel)?.RefreshDownloadList();
         }
 
         void FreespaceWarning()
         {
             AirComixPage page = this.GetCurrentPage();
             if(page != null)
-                IPCLControllerHelper.ShowLocalizedToast(page, "ALERT_DOWNLOAD_FREESPACE", 2d);
-        }
-
-        void Handle_CurrentPageChanged(object sender, EventArgs e)
-        {
-            NavigationPage nav = this.CurrentPage as NavigationPage;
-            // Every child was added as a NavigationPage, so this cast is assumed to succeed; work
-            // happens only when the tab shows its root page.
-            if (nav.CurrentPage == nav.RootPage)
-            {
-                AirComixPage acpage = nav.RootPage as AirComixPage;
-                if (acpage == null)
-                    return;
-
-                // The first visit to a tab runs LoadPage once; later visits only call
-                // OnResumeSpare, so tabs load lazily rather than all in the constructor.
-                if (!acpage.LoadPageCalled)
-                {
-                    acpage.LoadPageCalled = true;
-                    acpage.LoadPage();
-                }
-                else
-                    acpage.OnResumeSpare();
-            }
+                page.ShowLocalizedToast("ALERT_DOWNLOAD_FREESPACE", false, true);
         }
 
         public async System.Threading.Tasks.Task GoToBookmark(AirComixBookmark bookmark)
@@ -141,7 +116,8 @@ namespace AirComixForms
             // Indices follow the order Children were added below: 1 is the server tab and 2 is the
             // local tab, so reordering tabs breaks this.
             NavigationPage nav = this.Children[idx] as NavigationPage;
-            
+            // The root page follows the link when it appears (AirComixPage.OnResume).
+            AirComixLink.ToBookmark(bookmark);
             this.CurrentPage = nav;
             // Pages pushed above the root must be popped before the root handles the bookmark, as
             // the original comment warns.
@@ -150,8 +126,6 @@ namespace AirComixForms
                 // 先に（下位の）ブックマークを消しとかないとまずい。
                 await nav.PopToRootAsync();
             }
-
-            (nav.RootPage as AirComixPage).GoToBookmark(bookmark);
         }
 
 		public string LocalString(string key)

@@ -868,6 +868,47 @@ namespace AirComixPCL
 
         }
 
+        /// <summary>
+        /// A plain close (no title) stops streaming, saves the bookmark and closes the archive, as
+        /// BookViewModel.CloseBook does. After a volume change the left volume was already put away
+        /// by HideBook, and title is that of the volume opened in its place.
+        /// </summary>
+        public static Task CloseBook(AirComixBookmark bookmark, string title)
+        {
+            if (title == null)
+            {
+                new AirComixForms.BookViewModel(bookmark).CloseBook(false);
+            }
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// Puts away the volume being left, before the next one opens.
+        /// </summary>
+        public static Task HideBook(AirComixBookmark bookmark)
+        {
+            new AirComixForms.BookViewModel(bookmark).CloseBook(true);
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// Opens the volume set by AirComixLink.ToVolume and returns its page; null when no volume
+        /// is pending, because the list page under the reader already follows it.
+        /// </summary>
+        public static async Task<AirComixForms.BookPage> OpenBookForVolumeChange()
+        {
+            var target = AirComixLink.CheckVolume();
+            if (target == null)
+            {
+                return null;
+            }
+            AirComixLink.ToBookmark(null);
+            var page = new AirComixForms.BookPage(target);
+            await Application.Current.MainPage.Navigation.PushModalAsync(page);
+            await page.OpenBook();
+            return page;
+        }
+
         private static bool LTECheck(IPageUI controller, bool isOffline)
         {
             if (isOffline)

@@ -157,6 +157,17 @@ namespace AirComixPCL
         }
 
         /// <summary>
+        /// The PKCE S256 code_challenge of a code_verifier: base64url of its SHA-256, unpadded.
+        /// </summary>
+        public static string CodeChallenge(string codeVerifier)
+        {
+            using (var sha = System.Security.Cryptography.SHA256.Create())
+            {
+                return Convert.ToBase64String(sha.ComputeHash(Encoding.ASCII.GetBytes(codeVerifier))).TrimEnd('=').Replace('+', '-').Replace('/', '_');
+            }
+        }
+
+        /// <summary>
         /// Authorization-code exchange with a PKCE code_verifier; scope is added only when
         /// non-null, and no bearer token is sent.
         /// </summary>
