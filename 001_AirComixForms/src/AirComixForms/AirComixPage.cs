@@ -198,9 +198,9 @@ namespace AirComixForms {
 			// already selected item raises no event.
 			if (sender is CollectionView collectionView)
 				collectionView.SelectedItem = null;
-			// The tap is dispatched even when the deselect above raises this event again with
-			// nothing selected, so a handler named by StyleId may see an empty selection and must
-			// allow for it.
+			// The deselect above raises this event again with nothing selected; that event is
+			// dropped, so it cannot take the button lock before the real selection is dispatched.
+			if (args.CurrentSelection.Count == 0) return;
 			PCLUtil.SupressWarning(SafeButtonHandler(async () => {
 				MethodInfo m = null;
 				if (sender is Element element) {

@@ -541,12 +541,12 @@ namespace AirComixForms
 			bookOpen = false;
 			if (forVolumeChange == false)
 			{
-				await Navigation.PopAsync();
+				await Navigation.PopModalAsync();
 				await AirComixController.CloseBook(bookmark, null);
 				return;
 			}
 			// Pop starts without awaiting so hiding the book overlaps the navigation animation.
-			var navTask = Navigation.PopAsync();
+			var navTask = Navigation.PopModalAsync();
 			// For left-to-right books pending moves must finish before the book is hidden;
 			// right-to-left books wait only after the next volume is opened.
 			if (bookmark.LeftToRight())

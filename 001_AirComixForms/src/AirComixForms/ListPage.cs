@@ -78,7 +78,7 @@ namespace AirComixForms
                 focusFolder = null;
             }
 
-            var result = await AirComixPCL.AirComixController.LoadList(this, bookmark, forceReload, offlineMode);
+            var result = await AirComixPCL.AirComixController.LoadList(this, bookmark, forceReload);
             if (result != null)
             {
                 vm.Reload(bookmark);
