@@ -13,37 +13,12 @@ namespace AirComixPCL
     public class OneDriveDataSource : AirComixDataSource
     {
         /// <summary>
-        /// Returns null when no usable token exists; callers then report failure.
+        /// The refresh token is read from TokenStorage by the base GetAccessToken, so a relogin,
+        /// which stores only there, takes effect; a refused refresh removes the stored token.
         /// </summary>
-        private async Task<string> GetAccessToken(AirComixBookmark bookmark, CancellationToken ct)
+        public override Task<OAuthToken> RefreshToken(string refreshToken, CancellationToken ct)
         {
-            // need refresh?
-            if (TokenStorage.NeedRefreshToken(bookmark.UserName))
-            {
-                // fetch refresh token
-                var token = await OneDriveClient.RefreshToken(bookmark.Password, ct).ConfigureAwait(false);
-                // Null means the refresh request failed this time; the stored refresh token is
-                // kept so a later call can retry.
-                if (token == null)
-                {
-                    return null;
-                }
-                // An empty token means the refresh was refused. Clearing UserName on the saved
-                // bookmark separates it from its stored tokens, so sign-in must be repeated.
-                if (token.IsEmpty())
-                {
-                    ServerList.Find(bookmark).UserName = "";
-                    ServerList.Save();
-                    return null;
-                }
-                TokenStorage.Add(bookmark.UserName, token);
-                // The new refresh token is saved right away, since the server may issue a new one
-                // on refresh.
-                ServerList.Find(bookmark).Password = token.refresh_token;
-                ServerList.Save();
-            }
-
-            return TokenStorage.GetAccessToken(bookmark.UserName);
+            return OneDriveClient.RefreshToken(refreshToken, ct);
         }
 
         public override async Task<bool> GetFile(
@@ -89,6 +64,10 @@ namespace AirComixPCL
                 using (var response = await OneDriveClient.DownloadAsync(
                     remotePath, accessToken, resume, token).ConfigureAwait(false))
                 {
+                    if (AlreadyDownloaded(response, resumePath, localPath))
+                    {
+                        return true;
+                    }
                     if (!response.IsSuccessStatusCode)
                     {
                         return false;

@@ -48,7 +48,7 @@ namespace AirComixPCL
                 {
                     if (PCLDevice.GetOSType() == OSType.Android)
                     {
-                        redirectUri = "com.tortetix.aircomix:/oauth2redirect";
+                        redirectUri = "com.melvibex.aircomix:/oauth2redirect";
                     }
                     else
                     {

@@ -19,10 +19,26 @@ namespace AirComixPCL
     public static class RestClient
     {
         /// <summary>
+        /// The environment variable AIRCOMIX_CLOUD, read once; when set (e.g. http://127.0.0.1:31260,
+        /// the local stand-in of the cloud services) every request to https://HOST/PATH goes to
+        /// {AIRCOMIX_CLOUD}/HOST/PATH instead. Redirects are followed by the inner handler.
+        /// </summary>
+        private static readonly string cloud = Environment.GetEnvironmentVariable("AIRCOMIX_CLOUD")?.TrimEnd('/');
+
+        /// <summary>
         /// One client for the whole process, so connections are reused across calls; per-request
         /// headers go on the HttpRequestMessage, never on DefaultRequestHeaders.
         /// </summary>
-        private static HttpClient client = new HttpClient();
+        private static HttpClient client = String.IsNullOrEmpty(cloud) ? new HttpClient() : new HttpClient(new CloudHandler { InnerHandler = new HttpClientHandler() });
+
+        class CloudHandler : DelegatingHandler
+        {
+            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken ct)
+            {
+                request.RequestUri = new Uri(cloud + "/" + request.RequestUri.Host + request.RequestUri.PathAndQuery);
+                return base.SendAsync(request, ct);
+            }
+        }
 
         /// <summary>
         /// Returns the raw response body whatever the status; a null input sends a POST with no
