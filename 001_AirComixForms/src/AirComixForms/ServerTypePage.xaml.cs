@@ -35,7 +35,7 @@ namespace AirComixForms
             // Clearing waiting before the await means a repeated callback for the same sign-in is
             // dropped. The locker check keeps a second callback from running while one is still
             // inside this block.
-            if (uri.AbsoluteUri.StartsWith(waiting) && locker.TryEnter())
+            if (uri.AbsoluteUri.StartsWith(waiting, StringComparison.OrdinalIgnoreCase) && locker.TryEnter())
             {
                 waiting = null;
                 await AddCloudServer(uri);
@@ -54,19 +54,19 @@ namespace AirComixForms
                 string msg = null;
                 string url = uri.AbsoluteUri;
 
-                if (url.StartsWith(DropboxClient.RedirectUri))
+                if (url.StartsWith(DropboxClient.RedirectUri, StringComparison.OrdinalIgnoreCase))
                 {
                     msg = await DropboxClient.AddServer(uri, token);
                 }
-                else if (url.StartsWith(OneDriveClient.RedirectUri))
+                else if (url.StartsWith(OneDriveClient.RedirectUri, StringComparison.OrdinalIgnoreCase))
                 {
                     msg = await OneDriveClient.AddServer(uri, token);
                 }
-                else if (url.StartsWith(GoogleDriveClient.RedirectUri))
+                else if (url.StartsWith(GoogleDriveClient.RedirectUri, StringComparison.OrdinalIgnoreCase))
                 {
                     msg = await GoogleDriveClient.AddServer(uri, token);
                 }
-                else if (url.StartsWith(BoxClient.RedirectUri))
+                else if (url.StartsWith(BoxClient.RedirectUri, StringComparison.OrdinalIgnoreCase))
                 {
                     msg = await BoxClient.AddServer(uri, token);
                 }

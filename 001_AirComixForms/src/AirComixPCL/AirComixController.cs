@@ -169,22 +169,22 @@ namespace AirComixPCL
                 {
                     // The redirect URI prefix decides which provider redeems the code; a URI that
                     // matches none leaves the token null and ends in the failure message.
-                    if (str.StartsWith(DropboxClient.RedirectUri))
+                    if (str.StartsWith(DropboxClient.RedirectUri, StringComparison.OrdinalIgnoreCase))
                     {
                         token = await DropboxClient.GetRefreshToken(code, token2);
 
                     }
-                    else if (str.StartsWith(OneDriveClient.RedirectUri))
+                    else if (str.StartsWith(OneDriveClient.RedirectUri, StringComparison.OrdinalIgnoreCase))
                     {
                         token = await OneDriveClient.GetRefreshToken(code, state, token2);
 
                     }
-                    else if (str.StartsWith(GoogleDriveClient.RedirectUri))
+                    else if (str.StartsWith(GoogleDriveClient.RedirectUri, StringComparison.OrdinalIgnoreCase))
                     {
                         token = await GoogleDriveClient.GetRefreshToken(code, state, token2);
 
                     }
-                    else if (str.StartsWith(BoxClient.RedirectUri))
+                    else if (str.StartsWith(BoxClient.RedirectUri, StringComparison.OrdinalIgnoreCase))
                     {
                         token = await BoxClient.GetRefreshToken(code, state, token2);
                     }
