@@ -3,7 +3,7 @@
 # builds the solution and runs the tests. Ends with one line "N passed, N failed".
 set -uo pipefail
 cd "$(dirname "$0")/.."
-packages="lighttpd lighttpd-mod-webdav python3-pyftpdlib"
+packages="aapt android-framework-res lighttpd lighttpd-mod-webdav python3-pyftpdlib"
 missing=""
 for p in $packages; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
 if [ -n "$missing" ]; then

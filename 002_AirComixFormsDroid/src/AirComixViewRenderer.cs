@@ -4,7 +4,6 @@ using Android.Widget;
 using AirComixPCL;
 using FFImageLoading;
 using FFImageLoading.Transformations;
-using FFImageLoading.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using App = Xamarin.Forms.Application;
@@ -67,9 +66,9 @@ namespace AirComixForms.Droid
             // merged pair can be cached apart.
             string cacheKey = target.CacheKey;
             var task = FFImageLoading.ImageService.Instance.LoadFile(target.Path1).FadeAnimation(false);
-            if (target.Size == AirComixPageSize.ExactTwoPage)
+            if (target.Size == AirComixPageSize.Half)
             {
-                if (target.Anchor == AirComixPageAnchor.Left2)
+                if (target.Anchor == AirComixPageAnchor.Left)
                 {
                     task.Transform(leftParts);
                 }
@@ -81,14 +80,14 @@ namespace AirComixForms.Droid
                 // the cut.
                 width = (int)(ImageHelper.ScreenWidth * 2);
             }
-            else if(target.Size == AirComixPageSize.Merged)
+            else if(target.Size == AirComixPageSize.Two)
             {
                 // The second page is loaded inside the transformation; its path is part of the
                 // transformation key.
                 task.Transform(new MergeTransformation(target.Path2));
                 height = (int)ImageHelper.ScreenWidth;
 
-            } else if(target.Size == AirComixPageSize.ExactWidth)
+            } else if(target.Size == AirComixPageSize.WebToon)
             {
                 width = (int)ImageHelper.ScreenWidthDIP;
             }

@@ -3,7 +3,6 @@ using Android.Content;
 using Android.Content.PM;
 using AndroidX.AppCompat.App;
 using Java.Lang;
-using Java.Util.Concurrent;
 using Plugin.CurrentActivity;
 using System;
 using Xamarin.Essentials;

@@ -1,0 +1,31 @@
+// Stand-in for PhotoView (the zoomable ImageView binding, namespace ImageViews.Photo), which is not served here:
+// the view and its tap event. Nothing is drawn, so a tap is made with PerformViewTap.
+using System;
+using Android.Content;
+
+namespace ImageViews.Photo
+{
+    public class ViewTapEventArgs : EventArgs
+    {
+        public ViewTapEventArgs(Android.Views.View view, float x, float y)
+        {
+            View = view;
+            X = x;
+            Y = y;
+        }
+
+        public Android.Views.View View { get; }
+        public float X { get; }
+        public float Y { get; }
+    }
+
+    public class PhotoView : Android.Widget.ImageView
+    {
+        public PhotoView(Context context) : base(context) { }
+
+        public event EventHandler<ViewTapEventArgs> ViewTap;
+
+        /// <summary>A tap at (x, y) in the view, as the user makes it.</summary>
+        public void PerformViewTap(float x, float y) => ViewTap?.Invoke(this, new ViewTapEventArgs(this, x, y));
+    }
+}
