@@ -62,8 +62,12 @@ namespace Xamarin.Forms.Platform.Android
     {
         public static ConcurrentQueue<string> Answers { get; } = new ConcurrentQueue<string>();
 
+        /// <summary>The text of the last dialog shown.</summary>
+        public static string Last { get; private set; }
+
         static string Answer(string kind, string text, string cancel, params string[] buttons)
         {
+            Last = text;
             var answer = Answers.TryDequeue(out var next) ? next : cancel;
             Console.WriteLine($"[{kind}] {text} [{string.Join(" | ", buttons.Append(cancel).Where(b => b != null))}] -> {answer ?? "(cancel)"}");
             return answer;
@@ -93,7 +97,11 @@ namespace Xamarin.Forms.Platform.Android
             this.application = application ?? throw new ArgumentNullException(nameof(application));
             Application.SetCurrentApplication(application);
             // A page gets its renderer (and so can show dialogs) when it enters the app's tree or the modal stack.
-            application.DescendantAdded += (s, e) => { if (e.Element is Page page) page.IsPlatformEnabled = true; };
+            application.DescendantAdded += (s, e) =>
+            {
+                if (e.Element is Page page) page.IsPlatformEnabled = true;
+                if (e.Element is ItemsView list) ReportScrolls(list);
+            };
             // As the platform's modal stack does: the page a modal page covers disappears until it is uncovered.
             application.ModalPushing += (s, e) =>
             {
@@ -124,6 +132,32 @@ namespace Xamarin.Forms.Platform.Android
                 SetContentView(root);
             }
             main.SendAppearing();
+        }
+
+        /// <summary>
+        /// As the list renderer does after each layout: reports the rows on screen (a phone shows ten) through the
+        /// list's Scrolled event, whenever its items are set or change.
+        /// </summary>
+        static void ReportScrolls(ItemsView list)
+        {
+            System.Collections.Specialized.INotifyCollectionChanged watched = null;
+            void Report(object sender, EventArgs e)
+            {
+                var count = (list.ItemsSource as System.Collections.IEnumerable)?.Cast<object>().Count() ?? 0;
+                if (count > 0)
+                    list.SendScrolled(new ItemsViewScrolledEventArgs { FirstVisibleItemIndex = 0, LastVisibleItemIndex = Math.Min(count, 10) - 1 });
+            }
+            void Watch()
+            {
+                if (watched != null)
+                    watched.CollectionChanged -= Report;
+                watched = list.ItemsSource as System.Collections.Specialized.INotifyCollectionChanged;
+                if (watched != null)
+                    watched.CollectionChanged += Report;
+                Report(list, EventArgs.Empty);
+            }
+            list.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(ItemsView.ItemsSource)) Watch(); };
+            Watch();
         }
 
         static Page TopPage(Application application) => application.NavigationProxy.ModalStack.LastOrDefault() ?? application.MainPage;

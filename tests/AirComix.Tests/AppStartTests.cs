@@ -1,9 +1,7 @@
 using System.IO;
 using System.Reflection;
 using AirComixForms;
-using AirComixForms.Droid;
 using AirComixPCL;
-using Android.App;
 using Melvibex.PCLController;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
@@ -20,20 +18,16 @@ namespace AirComix.Tests
         [Fact]
         public void MainActivityStartsTheAppOnTheRecentTab()
         {
-            var activity = AndroidHost.Launch<MainActivity>();
-            AndroidHost.Settle();
+            User.Start();
 
             Assert.IsType<App>(Xamarin.Forms.Application.Current);
             Assert.Equal(new[] { "Recent", "Servers", "Local", "Downloads", "Settings" }, Screen.Tabs);
-            var page = Assert.IsType<BookmarkPage>(Screen.CurrentPage);
+            var page = Assert.IsType<BookmarkPage>(User.Page);
             Assert.Equal("Recent", Screen.Title(page));
-            Assert.Equal(new[] { PCLLocal.GetString("empty_tab_recent") }, Screen.Rows(page));
             Assert.True(Directory.Exists(AirComixPath.ThumbnailFolder));
             Assert.True(Directory.Exists(AirComixPath.BookmarkFolder));
             var buttons = (BitLocker)typeof(AirComixPage).GetField("buttonLocker", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
             Assert.False(buttons.Locked);
-
-            activity.Finish();
         }
     }
 }

@@ -63,7 +63,7 @@ namespace AirComix.Tests
             Comics = Path.Combine(Root, "comics");
             try
             {
-                MakeTree();
+                MakeTree(Comics);
 
                 WebDavPort = FreePort();
                 File.WriteAllText(Path.Combine(Root, "lighttpd.users"), User + ":" + Password + "\n");
@@ -134,7 +134,11 @@ namespace AirComix.Tests
             return bookmark;
         }
 
-        void MakeTree()
+        /// <summary>
+        /// The comics tree every server of the tests serves: cover.png, two folder volumes of Series A, and the
+        /// group folder with an archive and a folder book.
+        /// </summary>
+        public static void MakeTree(string Comics)
         {
             Write(Path.Combine(Comics, "cover.png"), Pages[0]);
             Book(Path.Combine(Comics, VolumeFolder));
@@ -152,7 +156,7 @@ namespace AirComix.Tests
             }
         }
 
-        static void Book(string folder)
+        public static void Book(string folder)
         {
             for (var i = 0; i < Pages.Length; i++)
             {
