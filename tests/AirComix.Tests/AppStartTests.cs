@@ -22,7 +22,7 @@ namespace AirComix.Tests
 
             Assert.IsType<App>(Xamarin.Forms.Application.Current);
             Assert.Equal(new[] { "Recent", "Servers", "Local", "Downloads", "Settings" }, Screen.Tabs);
-            var page = Assert.IsType<BookmarkPage>(User.Page);
+            var page = Assert.IsType<BookmarkPage>(User.FirstPage);
             Assert.Equal("Recent", Screen.Title(page));
             Assert.True(Directory.Exists(AirComixPath.ThumbnailFolder));
             Assert.True(Directory.Exists(AirComixPath.BookmarkFolder));

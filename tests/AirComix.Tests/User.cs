@@ -26,6 +26,9 @@ namespace AirComix.Tests
         public static Page Page => Screen.CurrentPage;
         public static string[] Rows => Screen.Rows(Page);
 
+        /// <summary>The page the app showed when it had started.</summary>
+        public static Page FirstPage { get; private set; }
+
         public static void Start()
         {
             if (!started)
@@ -34,6 +37,8 @@ namespace AirComix.Tests
                 Dialogs.Answers.Enqueue("OK");
                 AndroidHost.Launch<MainActivity>();
                 started = true;
+                Settle();
+                FirstPage = Page;
             }
             Settle();
         }
