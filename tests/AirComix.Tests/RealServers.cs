@@ -1,14 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using AirComixPCL;
-using Melvibex.PCLController;
 using Xunit;
 
 namespace AirComix.Tests
@@ -57,8 +53,6 @@ namespace AirComix.Tests
             Require("/usr/lib/lighttpd/mod_webdav.so", "lighttpd-mod-webdav");
             Require("/usr/lib/python3/dist-packages/pyftpdlib/__main__.py", "python3-pyftpdlib");
 
-            // The server forms read their labels from the string table.
-            PCLLocal.LoadTable(typeof(AirComixController).Assembly);
             Root = Path.Combine(Path.GetTempPath(), "aircomix-servers-" + Guid.NewGuid().ToString("N"));
             Comics = Path.Combine(Root, "comics");
             try
@@ -92,46 +86,6 @@ namespace AirComix.Tests
                 Dispose();
                 throw;
             }
-        }
-
-        /// <summary>A WebDAV server as its form (ServerNote.GetWebDavNote) saves it: Address with the base path, Port, user.</summary>
-        public AirComixBookmark WebDav(string password = Password)
-        {
-            return FromForm(ServerNote.GetWebDavNote(typeof(WebDavDataSource)), "lighttpd", WebDavAddress, WebDavPort, password);
-        }
-
-        /// <summary>An FTP server as its form (ServerNote.GetFtpNote) saves it: the UTF-8 switch gives Encoding "utf8" or
-        /// "auto", the TLS/SSL switch Option "ssl" or "".</summary>
-        public AirComixBookmark Ftp(string password = Password, bool utf8 = true, bool tls = false)
-        {
-            var note = ServerNote.GetFtpNote(typeof(FtpDataSource));
-            return FromForm(note, "pyftpdlib", FtpAddress, FtpPort, password, utf8 ? "Encoding" : null, tls ? "Option" : null);
-        }
-
-        /// <summary>
-        /// Fills the form's rows as ServerAddViewModel.GetServerToAdd does: typed text into the named fields (other text
-        /// rows keep their prefilled value), each switch its ValueIfChecked or ValueIfNotChecked, hidden rows last.
-        /// </summary>
-        static AirComixBookmark FromForm(ServerNote note, string name, string address, int port, string password, params string[] checkedRows)
-        {
-            var typed = new Dictionary<string, string>
-            {
-                ["ServerName"] = name, ["Address"] = address, ["PortNumber"] = port.ToString(), ["UserName"] = User, ["Password"] = password,
-            };
-            var bookmark = new AirComixBookmark { TypeName = note.TypeName };
-            foreach (var row in note.Sections.SelectMany(section => section.Rows))
-            {
-                var value = row.KeyboardType == ServerNoteKeyboardType.Boolean
-                    ? (checkedRows.Contains(row.BindName) ? row.ValueIfChecked : row.ValueIfNotChecked)
-                    : typed.TryGetValue(row.BindName, out var text) ? text : row.InputValue;
-                typeof(AirComixBookmark).GetField(row.BindName).SetValue(bookmark, value);
-            }
-            foreach (var row in note.HiddenRows)
-            {
-                typeof(AirComixBookmark).GetField(row.BindName).SetValue(bookmark, row.InputValue);
-            }
-            Assert.True(bookmark.Validate());
-            return bookmark;
         }
 
         /// <summary>
