@@ -174,12 +174,18 @@ namespace Android.App
 
     /// <summary>
     /// What the system does with activities: starts them (create, start, resume; the one below pauses and stops),
-    /// brings back an existing one for an intent flagged ClearTop, and finishes them. Runs and tests launch the app
-    /// through it: <c>AndroidHost.Launch&lt;MainActivity&gt;()</c>.
+    /// brings back an existing one for an intent flagged ClearTop, and finishes them. An implicit intent starts the
+    /// app's activity whose intent filter takes it; the browser hands the addresses it can't load (a sign-in's return to
+    /// the app) on as such intents. Runs and tests launch the app through it: <c>AndroidHost.Launch&lt;MainActivity&gt;()</c>.
     /// </summary>
     public static class AndroidHost
     {
         static readonly List<Activity> stack = new List<Activity>();
+
+        static AndroidHost()
+        {
+            Xamarin.Essentials.Browser.OpenApp = uri => StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse(uri.OriginalString)).AddCategory(Intent.CategoryBrowsable));
+        }
 
         /// <summary>The running activities, the one in front last.</summary>
         public static IReadOnlyList<Activity> Activities => stack;
@@ -209,14 +215,15 @@ namespace Android.App
 
         internal static Activity StartActivity(Intent intent)
         {
-            if (intent.Component == null)
+            var type = intent.Component ?? Resolve(intent);
+            if (type == null)
             {
-                // Another app would handle an implicit intent; none is installed here.
+                // Another app would handle it; none is installed here.
                 Console.WriteLine($"[intent] {intent}");
                 return null;
             }
             var front = stack.LastOrDefault();
-            var existing = (intent.Flags & ActivityFlags.ClearTop) != 0 ? stack.LastOrDefault(a => a.GetType() == intent.Component) : null;
+            var existing = (intent.Flags & ActivityFlags.ClearTop) != 0 ? stack.LastOrDefault(a => a.GetType() == type) : null;
             if (existing != null)
             {
                 existing.NewIntent(intent);
@@ -226,7 +233,7 @@ namespace Android.App
                 return existing;
             }
             front?.Pause();
-            var activity = (Activity)Activator.CreateInstance(intent.Component);
+            var activity = (Activity)Activator.CreateInstance(type);
             activity.Intent = intent;
             stack.Add(activity);
             activity.Create(null);
@@ -237,6 +244,18 @@ namespace Android.App
             }
             return activity;
         }
+
+        /// <summary>
+        /// The app's exported activity with an intent filter that takes the intent: its action, its categories and
+        /// DEFAULT (which starting an activity adds), and its data's scheme. As on Android, a filter's path counts only
+        /// with a host, and these filters name none.
+        /// </summary>
+        static Type Resolve(Intent intent)
+            => AppDomain.CurrentDomain.GetAssemblies().Where(a => a.GetCustomAttribute<Android.Runtime.ResourceDesignerAttribute>() is { IsApplication: true })
+                .SelectMany(a => a.GetTypes())
+                .FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>() is { Exported: true } && t.GetCustomAttributes<IntentFilterAttribute>().Any(f =>
+                    f.Actions.Contains(intent.Action) && intent.Categories.Append(Intent.CategoryDefault).All(c => f.Categories?.Contains(c) == true)
+                    && f.DataSchemes?.Contains(intent.Data?.Scheme) == true));
 
         internal static void Finished(Activity activity)
         {
@@ -295,6 +314,7 @@ namespace Android.Content
         public const string ExtraTitle = "android.intent.extra.TITLE";
 
         readonly Dictionary<string, object> extras = new Dictionary<string, object>();
+        readonly List<string> categories = new List<string>();
 
         public Intent(string action) { Action = action; }
         public Intent(string action, Android.Net.Uri uri) : this(action) { Data = uri; }
@@ -306,6 +326,9 @@ namespace Android.Content
         /// <summary>The activity class of an explicit intent.</summary>
         public Type Component { get; }
 
+        public ICollection<string> Categories => categories;
+
+        public Intent AddCategory(string category) { categories.Add(category); return this; }
         public Intent SetData(Android.Net.Uri data) { Data = data; return this; }
         public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
         public Intent PutExtra(string name, string value) { extras[name] = value; return this; }
@@ -396,6 +419,7 @@ namespace Android.Net
         readonly string text;
         Uri(string text) { this.text = text; }
         public static Uri Parse(string uriString) => new Uri(uriString);
+        public string Scheme => text.IndexOf(':') is var colon && colon > 0 ? text.Substring(0, colon) : null;
         public override string ToString() => text;
     }
 }

@@ -1,11 +1,13 @@
 // Stand-in for Xamarin.Essentials. The package's netstandard build throws NotImplementedInReferenceAssemblyException
 // off a device, so the members the app calls are written here: values persist in files under one data folder
 // (environment variable AIRCOMIX_DATA, default {temp}/aircomix), the device is a portrait phone on WiFi with every
-// permission granted, and Browser, Share and Clipboard print what they are given.
+// permission granted, Share and Clipboard print what they are given, and Browser does what the phone's browser does
+// with an address (below).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
 using System.Reflection;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
@@ -143,14 +145,50 @@ namespace Xamarin.Essentials
 
     public enum BrowserLaunchMode { SystemPreferred, External }
 
+    /// <summary>
+    /// The phone's browser. It loads the address, as the app's RestClient sends it (with AIRCOMIX_CLOUD set,
+    /// https://HOST/PATH from {AIRCOMIX_CLOUD}/HOST/PATH), and follows its redirects. An address of another scheme, given
+    /// or redirected to (a sign-in's return to the app), goes to the system through OpenApp, which Android's stand-in
+    /// sets: there it becomes a VIEW intent for the activity that takes it. OpenAsync returns once the browser opens.
+    /// </summary>
     public static class Browser
     {
+        static readonly string cloud = Environment.GetEnvironmentVariable("AIRCOMIX_CLOUD")?.TrimEnd('/');
+        static readonly HttpClient http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
+
+        public static Action<Uri> OpenApp { get; set; }
+
         public static Task OpenAsync(string uri, BrowserLaunchMode launchMode) => OpenAsync(new Uri(uri), launchMode);
 
         public static Task OpenAsync(Uri uri, BrowserLaunchMode launchMode)
         {
             Console.WriteLine($"[browser] {uri}");
+            Task.Run(() => Load(uri));
             return Task.CompletedTask;
+        }
+
+        static async Task Load(Uri uri)
+        {
+            while (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps)
+            {
+                var address = string.IsNullOrEmpty(cloud) || uri.AbsoluteUri.StartsWith(cloud) ? uri : new Uri(cloud + "/" + uri.Host + uri.PathAndQuery);
+                try
+                {
+                    using (var response = await http.GetAsync(address))
+                    {
+                        Console.WriteLine($"[browser] {(int)response.StatusCode} {uri}");
+                        if (response.Headers.Location == null)
+                            return;
+                        uri = new Uri(uri, response.Headers.Location);
+                    }
+                }
+                catch (HttpRequestException e)
+                {
+                    Console.WriteLine($"[browser] {uri}: {e.Message}");
+                    return;
+                }
+            }
+            OpenApp?.Invoke(uri);
         }
     }
 
