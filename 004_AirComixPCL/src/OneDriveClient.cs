@@ -100,6 +100,15 @@ namespace AirComixPCL
             return RestClient.Get<User>(Endpoint.Me, accessToken, token);
         }
 
+        /// <summary>
+        /// A path goes into the address with each name escaped, so '#', '?' and '%' stay part of
+        /// the name.
+        /// </summary>
+        private static string Escape(string path)
+        {
+            return String.Join("/", Array.ConvertAll(path.Split('/'), Uri.EscapeDataString));
+        }
+
         public static Task<Children> GetListAsync(
             string remotePath,
             string accessToken,
@@ -107,7 +116,7 @@ namespace AirComixPCL
         {
             var url = Endpoint.Drive;
             if (!String.IsNullOrEmpty(remotePath))
-                url += ":/" + remotePath + ":/children?$top=1000";
+                url += ":/" + Escape(remotePath) + ":/children?$top=1000";
             else
                 url += "/children?$top=1000";
 
@@ -130,7 +139,7 @@ namespace AirComixPCL
             CancellationToken ct)
         {
             // resume is passed on as a byte offset to continue from; 0 means a full download.
-            var url = $"{Endpoint.Drive}:/{remotePath}:/content";
+            var url = $"{Endpoint.Drive}:/{Escape(remotePath)}:/content";
 
             return RestClient.GetDownload(url, accessToken, resume, ct);
         }

@@ -59,17 +59,16 @@ namespace AirComix.Tests
         static Switch SwitchRow(string label) => Screen.Elements(User.Page).OfType<StackLayout>()
             .First(row => row.Children.OfType<Label>().Any(l => l.Text == label)).Children.OfType<Switch>().Single();
 
-        /// <summary>Opens the group folder of a server; an archive there asks first whether to stream it.</summary>
-        static void OpenGroup(string server)
+        /// <summary>From a server's root list, opens the group folder.</summary>
+        public static void OpenGroup()
         {
-            ServerTests.OpenServer(server);
             Assert.Equal(new[] { RealServers.GroupFolder, RealServers.SeriesFolder }, User.Rows);
             User.TapRow(RealServers.GroupFolder);
             User.WaitFor(() => Screen.Title(User.Page) == RealServers.GroupFolder);
             Assert.Equal(new[] { Archive, FolderBook }, User.Rows);
         }
 
-        /// <summary>Opens a book of the group folder: the reader shows its first page.</summary>
+        /// <summary>Opens a book of the group folder: the reader shows its first page. An archive asks first whether to stream it.</summary>
         public static void Read(AirComixBookmark server, string book)
         {
             if (book.EndsWith("*") && AirComixOption.ZipStreamingConfirm)
@@ -88,9 +87,11 @@ namespace AirComix.Tests
         {
             Add("WebDAV", "lighttpd");
             Assert.IsType<ServerPage>(User.Page);
-            OpenGroup("lighttpd");
+            ServerTests.OpenServer("lighttpd");
+            OpenGroup();
             Read(ServerTests.Saved("lighttpd"), Archive);
-            OpenGroup("lighttpd");
+            ServerTests.OpenServer("lighttpd");
+            OpenGroup();
             Read(ServerTests.Saved("lighttpd"), FolderBook);
         }
 
@@ -102,7 +103,8 @@ namespace AirComix.Tests
             SwitchRow(S("cell_server_utf")).IsToggled = true;
             User.Press("DoneButtonClicked");
             Assert.Equal(("utf8", ""), (ServerTests.Saved("pyftpdlib").Encoding, ServerTests.Saved("pyftpdlib").Option));
-            OpenGroup("pyftpdlib");
+            ServerTests.OpenServer("pyftpdlib");
+            OpenGroup();
             Read(ServerTests.Saved("pyftpdlib"), Archive);
         }
 
@@ -119,7 +121,8 @@ namespace AirComix.Tests
                 // The first half came before the download stopped; the rest comes by Range or REST.
                 var key = ServerTests.Saved(type + " downloads").Child(RealServers.GroupFolder).Child(Archive).KeyPath();
                 File.WriteAllBytes(Path.Combine(Path.GetTempPath(), key), whole[..(whole.Length / 2)]);
-                OpenGroup(type + " downloads");
+                ServerTests.OpenServer(type + " downloads");
+                OpenGroup();
                 if (AirComixOption.DownloadConfirm) User.Answer(S("yes"));
                 User.PressInRow(Archive);
                 User.WaitFor(() => File.Exists(local));

@@ -55,6 +55,7 @@ namespace AirComixPCL
 
         public class User
         {
+            public string id;
             public string name;
             public string login;
         }
@@ -107,17 +108,18 @@ namespace AirComixPCL
                     return failedMessage;
                 }
                 var user = await RestClient.Get<User>(Endpoint.Me, token.access_token, ct).ConfigureAwait(false);
-                if (user?.login == null)
+                if (user?.id == null)
                 {
                     return failedMessage;
                 }
 
-                // The login (an email) names the server and keys the token storage.
+                // The login (an email) names the server; the user id keys the token storage, as an
+                // email would also key a Google Drive account's token.
                 AirComixBookmark bookmark = new AirComixBookmark()
                 {
                     TypeName = AirComixBookmark.GetTypeName(typeof(BoxDataSource2)),
                     ServerName = user.login,
-                    UserName = user.login,
+                    UserName = user.id,
                     Password = "Box",
                 };
                 TokenStorage.Add(bookmark.UserName, token);
