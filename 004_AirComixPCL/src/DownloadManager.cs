@@ -441,7 +441,7 @@ namespace AirComixPCL
 				}
 			}
 			
-			if (task.IsCompleted && !token.IsCancellationRequested) {
+			if (task.IsCompleted && !token.IsCancellationRequested && task.Result) {
                 await DownloadComplete(AirComixPath.RemoveFirstPathComponent(localPath,AirComixPath.LocalRootFolder)).ConfigureAwait (false);
 			}
 			

@@ -52,13 +52,9 @@ namespace AirComixPCL
             }
         }
 
-        /// <summary>
-        /// Requires LocalRoot to have been read at least once; otherwise localRoot is still null
-        /// and this throws.
-        /// </summary>
         public static AirComixBookmark LocalBookmark(string path)
         {
-            return localRoot.ChangeCurrent(path);
+            return LocalRoot.ChangeCurrent(path);
         }
 
         protected virtual string LocalPath(string remotePath)
