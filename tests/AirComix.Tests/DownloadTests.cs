@@ -16,7 +16,6 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
-using static AirComix.Tests.DownloadTests;
 
 namespace AirComix.Tests
 {
@@ -26,7 +25,7 @@ namespace AirComix.Tests
     /// </summary>
     public class DownloadTests
     {
-        static string S(string key) => PCLLocal.GetString(key);
+        internal static string S(string key) => PCLLocal.GetString(key);
 
         /// <summary>
         /// A server serving a folder "name" with a folder book "name 1" and a zip book "name 2.zip" (three pages each);
@@ -92,6 +91,10 @@ namespace AirComix.Tests
             Connectivity.ConnectionProfiles = new[] { ConnectionProfile.WiFi };
         }
 
+        /// <summary>
+        /// Job 1: a row's download button queues the book (badge on the Download tab); pressed again while it waits, it takes
+        /// it back; queued books land page by page in the download folder and leave the queue.
+        /// </summary>
         [Fact]
         public void TheDownloadButtonQueuesAFolderBookAndAZipBookAndTakesBackAQueuedOne()
         {
@@ -122,6 +125,7 @@ namespace AirComix.Tests
             User.WaitFor(() => Icon("Queued 1") == "download.png" && Icon("Queued 2.zip") == "download.png" && Badge() == "");
         }
 
+        /// <summary>Job 2: the Download tab lists finished books, opens one in the reader through the Local tab, deletes one and all.</summary>
         [Fact]
         public void TheDownloadTabListsFinishedBooksOpensOneInTheReaderAndDeletesThem()
         {
@@ -149,6 +153,7 @@ namespace AirComix.Tests
             Assert.Equal(new[] { S("empty_tab_download") }, User.Rows);
         }
 
+        /// <summary>The download bar shows the book in progress, pauses it, and stops (emptying the queue) only after a Yes.</summary>
         [Fact]
         public void TheDownloadBarShowsTheBookInProgressPausesAndStopsAfterAsking()
         {
@@ -186,6 +191,10 @@ namespace AirComix.Tests
             }
         }
 
+        /// <summary>
+        /// Job 4: without network the queue waits; resuming tells why it can't (no network, mobile data, full disk), then
+        /// resumes.
+        /// </summary>
         [Fact]
         public void WithoutNetworkOnMobileDataOrWithAFullDiskTheQueueWaitsAndResumeTellsWhy()
         {
@@ -208,10 +217,20 @@ namespace AirComix.Tests
                 Assert.Equal(S("ALERT_DOWNLOAD_WIFI"), Dialogs.Last);
 
                 NetworkOn();
-                using (FullDisk())
+                // A full disk: the folder whose volume RealDevice.GetFreespace measures (the app's external files
+                // folder) is put for a moment on /proc, a volume with no free space.
+                var files = CrossCurrentActivity.Current.Activity.GetExternalFilesDir(null).AbsolutePath;
+                Directory.Move(files, files + ".aside");
+                Directory.CreateSymbolicLink(files, "/proc");
+                try
                 {
                     PressIcon("download.png");
                     Assert.Equal(S("ALERT_DOWNLOAD_FREESPACE"), Dialogs.Last);
+                }
+                finally
+                {
+                    Directory.Delete(files);
+                    Directory.Move(files + ".aside", files);
                 }
                 Assert.EndsWith(S("section_download_pause"), BarText);
                 Assert.False(Directory.Exists(Downloaded("Waiting", "Waiting 1")));
@@ -222,29 +241,6 @@ namespace AirComix.Tests
             }
             PressIcon("download.png");
             User.WaitFor(() => User.Rows.Contains("Waiting | Waiting 1") && BarText.EndsWith(S("section_download_complete")));
-        }
-
-        /// <summary>
-        /// Until disposed, the folder whose volume RealDevice.GetFreespace measures (the app's external files folder)
-        /// lies on a volume with no free space: /proc, which reports none.
-        /// </summary>
-        static IDisposable FullDisk()
-        {
-            var folder = CrossCurrentActivity.Current.Activity.GetExternalFilesDir(null).AbsolutePath;
-            Directory.Move(folder, folder + ".aside");
-            Directory.CreateSymbolicLink(folder, "/proc");
-            return new Restore(() =>
-            {
-                Directory.Delete(folder);
-                Directory.Move(folder + ".aside", folder);
-            });
-        }
-
-        sealed class Restore : IDisposable
-        {
-            readonly Action action;
-            public Restore(Action action) { this.action = action; }
-            public void Dispose() => action();
         }
 
         /// <summary>Local tab: Internal Storage, then each folder of the path.</summary>
@@ -259,6 +255,10 @@ namespace AirComix.Tests
             }
         }
 
+        /// <summary>
+        /// Job 3: Internal Storage lists the downloads, a downloaded zip book opens in the reader with the network off, an
+        /// item is deleted after a Yes, and the SD card row tells that none is mounted.
+        /// </summary>
         [Fact]
         public void TheLocalTabOpensADownloadedZipBookOfflineAndDeletesAfterAsking()
         {
@@ -297,6 +297,7 @@ namespace AirComix.Tests
             Assert.IsType<LocalPage>(User.Page);
         }
     }
+
     /// <summary>Archive rows ("name*", here from WebDAV) download as one file.</summary>
     [Collection("RealServers")]
     public class ArchiveDownloadTests
@@ -308,7 +309,7 @@ namespace AirComix.Tests
             this.servers = servers;
         }
 
-        static string S(string key) => PCLLocal.GetString(key);
+        static string S(string key) => DownloadTests.S(key);
 
         void OpenWebDav(string folder, string row)
         {
@@ -319,6 +320,7 @@ namespace AirComix.Tests
             User.WaitFor(() => User.Rows.Contains(row));
         }
 
+        /// <summary>An archive row downloads as one file and is listed as finished; one that fails to download is not.</summary>
         [Fact]
         public void AnArchiveDownloadsAsOneFileAndOneThatFailsIsNotListedAsFinished()
         {
@@ -331,7 +333,7 @@ namespace AirComix.Tests
             File.Delete(gone);
             User.Answer(S("yes"));
             User.PressInRow("Gone.zip*");
-            User.WaitFor(() => Icon("Gone.zip*") == "download.png");
+            User.WaitFor(() => DownloadTests.Icon("Gone.zip*") == "download.png");
 
             OpenWebDav(RealServers.GroupFolder, "#1 第1巻.zip*");
             User.Answer(S("yes"));
