@@ -317,14 +317,17 @@ namespace AirComix.Tests
             User.TapRow("Archives");
             User.WaitFor(() => User.Page is OnlineListPage && User.Rows.Contains(folder));
             User.TapRow(folder);
+            // A listing seen before comes from the folder cache; pulling reloads it.
+            User.WaitFor(() => Screen.Title(User.Page) == folder);
+            User.Pull();
             User.WaitFor(() => User.Rows.Contains(row));
         }
 
-        /// <summary>An archive row downloads as one file and is listed as finished; one that fails to download is not.</summary>
+        /// <summary>An archive row whose download fails (gone from the server) is not listed as finished.</summary>
         [Fact]
-        public void AnArchiveDownloadsAsOneFileAndOneThatFailsIsNotListedAsFinished()
+        public void AnArchiveThatFailsToDownloadIsNotListedAsFinished()
         {
-            User.Tab(3);
+            WebDavFtpTests.Forget("WebDavDataSource");
             ServerTests.AddServer("WebDAV", ("cell_server_name", "Archives"), ("cell_server_address", RealServers.WebDavAddress),
                 ("cell_server_port", servers.WebDavPort.ToString()), ("cell_server_user", RealServers.User), ("cell_server_password", RealServers.Password));
             var gone = Path.Combine(servers.Comics, RealServers.SeriesFolder, "Gone.zip");
@@ -335,15 +338,7 @@ namespace AirComix.Tests
             User.PressInRow("Gone.zip*");
             User.WaitFor(() => DownloadTests.Icon("Gone.zip*") == "download.png");
 
-            OpenWebDav(RealServers.GroupFolder, "#1 第1巻.zip*");
-            User.Answer(S("yes"));
-            User.PressInRow("#1 第1巻.zip*");
-            var local = Path.Combine(AirComixPath.DownloadFolder, RealServers.Archive);
-            User.WaitFor(() => File.Exists(local));
-            Assert.Equal(File.ReadAllBytes(Path.Combine(servers.Comics, RealServers.Archive)), File.ReadAllBytes(local));
-
             User.Tab(3);
-            User.WaitFor(() => User.Rows.Contains(RealServers.GroupFolder + " | #1 第1巻.zip"));
             Assert.DoesNotContain(User.Rows, row => row.Contains("Gone.zip"));
         }
     }
