@@ -1,6 +1,8 @@
 using Android.App;
 using Android.Content.PM;
 using Android.OS;
+using Android.Views;
+using AirComixPCL;
 using Plugin.CurrentActivity;
 using Xamarin.Forms;
 
@@ -24,6 +26,23 @@ namespace AirComixForms.Droid
             // RealDevice reads the current activity from here.
             CrossCurrentActivity.Current.Init(this, savedInstanceState);
             LoadApplication(new App());
+        }
+
+        /// <summary>With the volume-key option on, volume down and up turn the pages of the book being read.</summary>
+        public override bool OnKeyDown(Keycode keyCode, KeyEvent e)
+        {
+            var book = AirComixOption.UseVolume ? (Xamarin.Forms.Application.Current as App)?.GetCurrentBookPage() : null;
+            if (book != null && keyCode == Keycode.VolumeDown)
+            {
+                book.NextButtonClicked();
+                return true;
+            }
+            if (book != null && keyCode == Keycode.VolumeUp)
+            {
+                book.PrevButtonClicked();
+                return true;
+            }
+            return base.OnKeyDown(keyCode, e);
         }
     }
 }

@@ -66,6 +66,15 @@ namespace Android.App
         protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
 
+        /// <summary>The back key: by default the activity finishes.</summary>
+        public virtual void OnBackPressed() => Finish();
+
+        /// <summary>A key pressed; false leaves it to the system (the volume keys set the volume).</summary>
+        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) => false;
+
+        /// <summary>The system hands each key event to the activity in front; a press goes to OnKeyDown.</summary>
+        public virtual bool DispatchKeyEvent(KeyEvent e) => e.Action == KeyEventActions.Down && OnKeyDown(e.KeyCode, e);
+
         public void SetContentView(View view) => Window.SetContentView(view);
         public void SetContentView(int layoutResID) => Window.SetContentView(LayoutInflater.From(this).Inflate(layoutResID, null));
         public T FindViewById<T>(int id) where T : View => Window.DecorView.FindViewById<T>(id);
@@ -184,8 +193,19 @@ namespace Android.App
         /// <summary>The running activities, the one in front last.</summary>
         public static IReadOnlyList<Activity> Activities => stack;
 
+        /// <summary>Starts the activity; from the launcher (no intent), a running one in front is brought back instead.</summary>
         public static T Launch<T>(Intent intent = null) where T : Activity
-            => (T)StartActivity(intent ?? new Intent(Application.Context, typeof(T)));
+        {
+            if (intent == null && stack.LastOrDefault() is T running)
+            {
+                running.Resume();
+                return running;
+            }
+            return (T)StartActivity(intent ?? new Intent(Application.Context, typeof(T)));
+        }
+
+        /// <summary>The user goes to the home screen: the activity in front pauses and stops.</summary>
+        public static void Home() => stack.LastOrDefault()?.Stop();
 
         /// <summary>
         /// Waits until the app has nothing left to run: no work queued on the thread pool and the process nearly idle

@@ -27,6 +27,23 @@ namespace Android.Views
 
     public enum WindowFeatures { NoTitle = 1 }
 
+    public enum Keycode { VolumeUp = 24, VolumeDown = 25 }
+
+    public enum KeyEventActions { Down = 0, Up = 1 }
+
+    /// <summary>A key press, as the system hands it to the activity in front.</summary>
+    public class KeyEvent : Java.Lang.Object
+    {
+        public KeyEvent(KeyEventActions action, Keycode code)
+        {
+            Action = action;
+            KeyCode = code;
+        }
+
+        public KeyEventActions Action { get; }
+        public Keycode KeyCode { get; }
+    }
+
     public class View : Java.Lang.Object
     {
         public View(Context context) { Context = context; }

@@ -160,6 +160,13 @@ namespace Xamarin.Forms.Platform.Android
             Watch();
         }
 
+        /// <summary>As Forms does: the page in front (top modal page, else the main page) handles back first.</summary>
+        public override void OnBackPressed()
+        {
+            if (application == null || !TopPage(application).SendBackButtonPressed())
+                base.OnBackPressed();
+        }
+
         static Page TopPage(Application application) => application.NavigationProxy.ModalStack.LastOrDefault() ?? application.MainPage;
 
         /// <summary>The bottom tab bar: a menu view with one item view per tab.</summary>

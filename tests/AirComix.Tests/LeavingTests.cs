@@ -1,0 +1,76 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using AirComixForms;
+using AirComixForms.Droid;
+using AirComixPCL;
+using Android.App;
+using Melvibex.PCLController;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+using Xunit;
+
+namespace AirComix.Tests
+{
+    /// <summary>Leaving the app: the back key on a tab's root page, and going to the home screen while reading.</summary>
+    public class LeavingTests
+    {
+        /// <summary>The back key, as Android delivers it to the activity in front.</summary>
+        public static void Back()
+        {
+            AndroidHost.Activities.Last().OnBackPressed();
+            User.Settle();
+        }
+
+        /// <summary>
+        /// Back on a tab's root page shows a toast; pressed again within 3.5 s it exits the process, which is why this
+        /// runs in a process of its own: this assembly run as a program (Main below).
+        /// </summary>
+        [Fact]
+        public void BackTwiceWithinThreeAndAHalfSecondsExits()
+        {
+            var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", $"\"{typeof(LeavingTests).Assembly.Location}\" leave")
+            { RedirectStandardOutput = true };
+            using var app = Process.Start(start);
+            var lines = app.StandardOutput.ReadToEnd().Split('\n').Select(l => l.TrimEnd('\r'));
+            app.WaitForExit();
+
+            Assert.Equal(0, app.ExitCode);
+            User.Start();
+            var toast = "[toast] " + PCLLocal.GetString("back_confirm");
+            Assert.Equal(new[] { toast, toast, "[late back ignored]" }, lines.Where(l => l == toast || l.StartsWith("[late")));
+        }
+
+        /// <summary>Going to the home screen with a book open saves the page read, before the book is closed.</summary>
+        [Fact]
+        public void GoingHomeWhileReadingSavesThePage()
+        {
+            using var server = ServerTests.NewServer();
+            ServerTests.AddUrlServer("Home", server.Port);
+            RecentTests.OpenSeries("Home");
+            RecentTests.Read("vol 1");
+            RecentTests.TurnTo(3);
+            AndroidHost.Home();
+            User.Settle();
+            var saved = BookmarkList.ItemAtIndex(0);
+            Assert.Equal(("Home", RealServers.VolumeFolder, 2), (saved.ServerName, saved.Current, saved.Position));
+
+            AndroidHost.Launch<MainActivity>();
+            User.Settle();
+            Assert.IsType<BookPage>(User.Page);
+            Back();
+        }
+
+        public static int Main(string[] args)
+        {
+            User.Tab(2);
+            Back();
+            Thread.Sleep(3600);
+            Back();
+            Console.WriteLine("[late back ignored]");
+            Back();
+            return 1;
+        }
+    }
+}
