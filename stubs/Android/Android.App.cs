@@ -1,7 +1,7 @@
 // Stand-in for the application side of Mono.Android (Android.App, Android.Content, Android.OS, Android.Net,
 // Android.Util, Android.Runtime's resource designer, Java.Lang.JavaSystem, Java.IO.File) and AndroidX AppCompat.
 // Why: Android can't run on these machines. Activities run in this process: AndroidHost does what the system
-// does when it starts, pauses and finishes them; the device is the portrait phone of the Essentials stand-in, and
+// does when it starts, pauses and finishes them, and when the user goes home; the device is the portrait phone of the Essentials stand-in, and
 // its storage lies under the same data folder (FileSystem.DataRoot).
 using System;
 using System.Collections.Generic;

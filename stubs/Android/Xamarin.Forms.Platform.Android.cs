@@ -2,8 +2,8 @@
 // Why: Android can't run on these machines. Forms.Init gives Forms its platform services (actions run on the calling
 // thread, RuntimePlatform "Android", named font sizes, timers) and registers the renderers; LoadApplication shows the
 // app's Shell as its renderer does for the page lifecycle (the current tab's page is created and Forms sends
-// appearing/disappearing as tabs, navigation stack and modal stack change). Nothing is drawn. Alerts, action sheets
-// and prompts print and are answered from Dialogs.Answers.
+// appearing/disappearing as tabs, navigation stack and modal stack change), and the back key goes to the page in front.
+// Nothing is drawn. Alerts, action sheets and prompts print and are answered from Dialogs.Answers.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

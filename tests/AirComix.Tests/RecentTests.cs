@@ -81,6 +81,35 @@ namespace AirComix.Tests
             Assert.Equal(new[] { S("empty_tab_recent") }, User.Rows);
         }
 
+        /// <summary>A book read on the device goes back through the Local tab.</summary>
+        [Fact]
+        public void ALocalBookReopensThroughTheLocalTab()
+        {
+            User.Start();
+            var folder = Path.Combine(AirComixPCL.AirComixPath.LocalRootFolder, "Recent local");
+            RealServers.Book(Path.Combine(folder, "vol 1"));
+            try
+            {
+                User.Tab(2);
+                User.TapRow(S("internal_storage"));
+                User.WaitFor(() => User.Rows.Contains("Recent local"));
+                User.TapRow("Recent local");
+                User.WaitFor(() => Screen.Title(User.Page) == "Recent local");
+                Read("vol 1");
+                LeavingTests.Back();
+
+                User.Tab(0);
+                Read("Recent local | vol 1");
+                LeavingTests.Back();
+                Assert.Equal(new[] { "Recent local", "vol 1" }, new[] { Screen.Title(User.Page), User.Rows.Single() });
+                Assert.Same(User.Shell.CurrentItem.Items[2], User.Shell.CurrentItem.CurrentItem);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
         /// <summary>
         /// The first three book openings are free of ads; after them each opening checks whether 120 minutes have
         /// passed since the last ad. The ad service never has an ad ready here, and the book opens all the same.
