@@ -24,13 +24,13 @@ namespace AirComix.Tests
         }
 
         /// <summary>
-        /// Back on a tab's root page shows a toast; pressed again within 3.5 s it exits the process, which is why this
-        /// runs in a process of its own: this assembly run as a program (Main below).
+        /// Back on a tab's root page shows a toast; a second press more than 3.5 s later shows it again, one within
+        /// 3.5 s exits the process. So this runs in a process of its own: this assembly run as a program (Main).
         /// </summary>
         [Fact]
         public void BackTwiceWithinThreeAndAHalfSecondsExits()
         {
-            var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", $"\"{typeof(LeavingTests).Assembly.Location}\" leave")
+            var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", $"\"{typeof(LeavingTests).Assembly.Location}\"")
             { RedirectStandardOutput = true };
             using var app = Process.Start(start);
             var lines = app.StandardOutput.ReadToEnd().Split('\n').Select(l => l.TrimEnd('\r'));
@@ -39,7 +39,7 @@ namespace AirComix.Tests
             Assert.Equal(0, app.ExitCode);
             User.Start();
             var toast = "[toast] " + PCLLocal.GetString("back_confirm");
-            Assert.Equal(new[] { toast, toast, "[late back ignored]" }, lines.Where(l => l == toast || l.StartsWith("[late")));
+            Assert.Equal(new[] { toast, toast, "[still running]" }, lines.Where(l => l == toast || l == "[still running]"));
         }
 
         /// <summary>Going to the home screen with a book open saves the page read, before the book is closed.</summary>
@@ -62,13 +62,14 @@ namespace AirComix.Tests
             Back();
         }
 
-        public static int Main(string[] args)
+        /// <summary>Starts the app and presses back on the Local tab's root page: once, again 3.6 s later, then at once.</summary>
+        public static int Main()
         {
             User.Tab(2);
             Back();
             Thread.Sleep(3600);
             Back();
-            Console.WriteLine("[late back ignored]");
+            Console.WriteLine("[still running]");
             Back();
             return 1;
         }

@@ -129,8 +129,8 @@ namespace AirComix.Tests
                 Assert.Equal(Math.Min(before + 1, 3), PCLSaver.LoadObject("AdCounter", 0));
                 LeavingTests.Back();
             }
-            var firstCheck = PCLSaver.LoadObject<DateTime>("LastAdTime2");
-            Assert.InRange(firstCheck, DateTime.Now.AddMinutes(-120), DateTime.Now);
+            var clockStarted = PCLSaver.LoadObject<DateTime>("LastAdTime2");
+            Assert.InRange(clockStarted, DateTime.Now.AddMinutes(-120), DateTime.Now);
         }
     }
 }
