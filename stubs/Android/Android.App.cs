@@ -1,7 +1,7 @@
 // Stand-in for the application side of Mono.Android (Android.App, Android.Content, Android.OS, Android.Net,
 // Android.Util, Android.Runtime's resource designer, Java.Lang.JavaSystem, Java.IO.File) and AndroidX AppCompat.
 // Why: Android can't run on these machines. Activities run in this process: AndroidHost does what the system
-// does when it starts, pauses and finishes them; the device is the portrait phone of the Essentials stand-in, and
+// does when it starts, pauses and finishes them, and when the user goes home; the device is the portrait phone of the Essentials stand-in, and
 // its storage lies under the same data folder (FileSystem.DataRoot).
 using System;
 using System.Collections.Generic;
@@ -65,6 +65,15 @@ namespace Android.App
         protected virtual void OnPause() { }
         protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
+
+        /// <summary>The back key: by default the activity finishes.</summary>
+        public virtual void OnBackPressed() => Finish();
+
+        /// <summary>A key pressed; false leaves it to the system (the volume keys set the volume).</summary>
+        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) => false;
+
+        /// <summary>The system hands each key event to the activity in front; a press goes to OnKeyDown.</summary>
+        public virtual bool DispatchKeyEvent(KeyEvent e) => e.Action == KeyEventActions.Down && OnKeyDown(e.KeyCode, e);
 
         public void SetContentView(View view) => Window.SetContentView(view);
         public void SetContentView(int layoutResID) => Window.SetContentView(LayoutInflater.From(this).Inflate(layoutResID, null));
@@ -190,8 +199,19 @@ namespace Android.App
         /// <summary>The running activities, the one in front last.</summary>
         public static IReadOnlyList<Activity> Activities => stack;
 
+        /// <summary>Starts the activity; from the launcher (no intent), a running one in front is brought back instead.</summary>
         public static T Launch<T>(Intent intent = null) where T : Activity
-            => (T)StartActivity(intent ?? new Intent(Application.Context, typeof(T)));
+        {
+            if (intent == null && stack.LastOrDefault() is T running)
+            {
+                running.Resume();
+                return running;
+            }
+            return (T)StartActivity(intent ?? new Intent(Application.Context, typeof(T)));
+        }
+
+        /// <summary>The user goes to the home screen: the activity in front pauses and stops.</summary>
+        public static void Home() => stack.LastOrDefault()?.Stop();
 
         /// <summary>
         /// Waits until the app has nothing left to run: no work queued on the thread pool and the process nearly idle
