@@ -19,52 +19,27 @@ using System.Threading.Tasks;
 
 namespace AirComixServer
 {
-    public class Server : IDisposable
+    public class Server : Stubs.LoopbackServer
     {
         static readonly string[] Images = { ".jpg", ".bmp", ".gif", ".png", ".jpeg", ".tiff", ".tif" };
         static readonly string[] Archives = { ".zip", ".cbz" };
 
         readonly string root, password, pin;
         readonly bool allowDownload;
-        readonly TcpListener listener;
 
         /// <summary>Port 0 picks a free port; Port tells the one in use after Start.</summary>
-        public Server(string root, int port = 0, string password = null, bool allowDownload = true, string pin = null)
+        public Server(string root, int port = 0, string password = null, bool allowDownload = true, string pin = null) : base(port)
         {
             this.root = Path.GetFullPath(root);
             this.password = String.IsNullOrEmpty(password) ? null : password;
             this.allowDownload = allowDownload;
             this.pin = pin;
-            listener = new TcpListener(IPAddress.Loopback, port);
         }
-
-        public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
 
         public string Address => $"127.0.0.1:{Port}";
 
-        public void Start()
-        {
-            listener.Start();
-            Task.Run(AcceptLoop);
-        }
-
-        public void Stop() => listener.Stop();
-
-        public void Dispose() => Stop();
-
-        async Task AcceptLoop()
-        {
-            while (true)
-            {
-                TcpClient client;
-                try { client = await listener.AcceptTcpClientAsync(); }
-                catch (Exception) { return; }
-                _ = Task.Run(() => Handle(client));
-            }
-        }
-
         /// <summary>One request per connection: GET only, the answer closes the connection.</summary>
-        async Task Handle(TcpClient client)
+        protected override async Task Handle(TcpClient client)
         {
             using (client)
             {
