@@ -2,8 +2,9 @@
 // Why: Android can't run on these machines. Forms.Init gives Forms its platform services (actions run on the calling
 // thread, RuntimePlatform "Android", named font sizes, timers) and registers the renderers; LoadApplication shows the
 // app's Shell as its renderer does for the page lifecycle (the current tab's page is created and Forms sends
-// appearing/disappearing as tabs, navigation stack and modal stack change). Nothing is drawn. Alerts, action sheets
-// and prompts print and are answered from Dialogs.Answers.
+// appearing/disappearing as tabs, navigation stack and modal stack change). A modal page is laid out over the screen,
+// and a carousel on it shows its current item through a view made from its item template, with that view's registered
+// renderer. Nothing is drawn. Alerts, action sheets and prompts print and are answered from Dialogs.Answers.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -43,6 +44,7 @@ namespace Xamarin.Forms
                 return;
             Device.SetIdiom(TargetIdiom.Phone);
             Device.PlatformServices = new Platform.Android.AndroidPlatformServices();
+            Device.Info = new Platform.Android.AndroidDeviceInfo(activity);
             DependencyService.Register<ISystemResourcesProvider, Platform.Android.SystemResourcesProvider>();
             Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
             Platform.Android.Dialogs.Subscribe();
@@ -105,8 +107,12 @@ namespace Xamarin.Forms.Platform.Android
             // As the platform's modal stack does: the page a modal page covers disappears until it is uncovered.
             application.ModalPushing += (s, e) =>
             {
-                e.Modal.IsPlatformEnabled = true;
                 TopPage(application).SendDisappearing();
+                foreach (var element in Screen.Elements(e.Modal).OfType<VisualElement>())
+                    element.IsPlatformEnabled = true;
+                e.Modal.Layout(new Rectangle(Point.Zero, Device.Info.ScaledScreenSize));
+                foreach (var carousel in Screen.Elements(e.Modal).OfType<CarouselView>().ToList())
+                    ShowCurrentItem(carousel);
             };
             application.ModalPushed += (s, e) => e.Modal.SendAppearing();
             application.ModalPopped += (s, e) =>
@@ -158,6 +164,42 @@ namespace Xamarin.Forms.Platform.Android
             }
             list.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(ItemsView.ItemsSource)) Watch(); };
             Watch();
+        }
+
+        /// <summary>
+        /// As the carousel renderer does: Position and CurrentItem follow each other, ScrollTo moves to the item asked
+        /// for, and the item in view is shown by a view made from the item template (one view, rebound to each item that
+        /// comes into view, as the recycler reuses it), added to the carousel's logical children with its renderer.
+        /// </summary>
+        void ShowCurrentItem(CarouselView carousel)
+        {
+            View view = null;
+            var items = (System.Collections.IList)carousel.ItemsSource;
+            carousel.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(CarouselView.Position))
+                    carousel.CurrentItem = items[carousel.Position];
+                else if (e.PropertyName == nameof(CarouselView.CurrentItem))
+                    Show();
+            };
+            carousel.ScrollToRequested += (s, e) => carousel.Position = e.Mode == ScrollToMode.Position ? e.Index : items.IndexOf(e.Item);
+            void Show()
+            {
+                carousel.Position = items.IndexOf(carousel.CurrentItem);
+                if (view == null)
+                {
+                    view = (View)carousel.ItemTemplate.SelectDataTemplate(carousel.CurrentItem, carousel).CreateContent();
+                    view.BindingContext = carousel.CurrentItem;
+                    carousel.AddLogicalChild(view);
+                    foreach (var element in Screen.Elements(view).OfType<VisualElement>())
+                    {
+                        element.IsPlatformEnabled = true;
+                        Platform.CreateRendererWithContext(element, this);
+                    }
+                }
+                view.BindingContext = carousel.CurrentItem;
+            }
+            Show();
         }
 
         static Page TopPage(Application application) => application.NavigationProxy.ModalStack.LastOrDefault() ?? application.MainPage;
@@ -252,8 +294,15 @@ namespace Xamarin.Forms.Platform.Android
         {
             var renderer = Registrar.Registered.GetHandlerForObject<IVisualElementRenderer>(element, context);
             renderer?.SetElement(element);
+            if (renderer != null)
+                renderers.AddOrUpdate(element, renderer);
             return renderer;
         }
+
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<VisualElement, IVisualElementRenderer> renderers = new System.Runtime.CompilerServices.ConditionalWeakTable<VisualElement, IVisualElementRenderer>();
+
+        /// <summary>The renderer made for the element, or null.</summary>
+        public static IVisualElementRenderer GetRenderer(VisualElement element) => renderers.TryGetValue(element, out var renderer) ? renderer : null;
     }
 
     public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
@@ -316,6 +365,18 @@ namespace Xamarin.Forms.Platform.Android
     public static class ViewExtensions
     {
         public static void RemoveFromParent(this AView view) => view.Parent?.RemoveView(view);
+    }
+
+    /// <summary>The screen's size in pixels and in dp (pixels / density), as layouts round to it.</summary>
+    class AndroidDeviceInfo : DeviceInfo
+    {
+        readonly global::Android.Util.DisplayMetrics screen;
+
+        public AndroidDeviceInfo(Context context) { screen = context.Resources.DisplayMetrics; }
+
+        public override Size PixelScreenSize => new Size(screen.WidthPixels, screen.HeightPixels);
+        public override Size ScaledScreenSize => new Size(screen.WidthPixels / screen.Density, screen.HeightPixels / screen.Density);
+        public override double ScalingFactor => screen.Density;
     }
 
     class SystemResourcesProvider : ISystemResourcesProvider
