@@ -545,8 +545,6 @@ namespace AirComixForms
 				await AirComixController.CloseBook(bookmark, null);
 				return;
 			}
-			// Pop starts without awaiting so hiding the book overlaps the navigation animation.
-			var navTask = Navigation.PopModalAsync();
 			// For left-to-right books pending moves must finish before the book is hidden;
 			// right-to-left books wait only after the next volume is opened.
 			if (bookmark.LeftToRight())
@@ -554,6 +552,9 @@ namespace AirComixForms
 				await waitTask;
 			}
 			await AirComixController.HideBook(bookmark);
+			// Popped once the book is hidden: the list page under it follows the volume link as
+			// soon as it reappears, and the next volume's streaming must not be stopped by HideBook.
+			var navTask = Navigation.PopModalAsync();
 			await navTask;
 			var page = await AirComixController.OpenBookForVolumeChange();
 			if (bookmark.LeftToRight() == false)
@@ -883,7 +884,7 @@ namespace AirComixForms
 			// button.
 			if (await AirComixController.PrevBookClicked(this, bookmark, sender == null))
 			{
-				await CloseBook(true);
+				CloseBook(true).SupressWarning();
 			}
 		}
 
@@ -891,7 +892,7 @@ namespace AirComixForms
 		{
 			if (await AirComixController.NextBookClicked(this, bookmark))
 			{
-				await CloseBook(true);
+				CloseBook(true).SupressWarning();
 			}
 		}
 
@@ -961,7 +962,9 @@ namespace AirComixForms
 
 		async Task CloseButtonClicked(object sender, EventArgs e)
 		{
-			await CloseBook(false);
+			// Not awaited, as from the back button: CloseBook waits until the button lock this
+			// handler holds is free.
+			CloseBook(false).SupressWarning();
 		}
 	}
 }
