@@ -68,7 +68,9 @@ namespace AirComixForms.Droid
             var task = FFImageLoading.ImageService.Instance.LoadFile(target.Path1).FadeAnimation(false);
             if (target.Size == AirComixPageSize.Half)
             {
-                if (target.Anchor == AirComixPageAnchor.Left)
+                // A half aligned right is the spread's left page (its fold on the right), the half
+                // the bookmark thumbnail of a left-to-right first half shows.
+                if (target.Anchor == AirComixPageAnchor.Right)
                 {
                     task.Transform(leftParts);
                 }
