@@ -269,15 +269,15 @@ namespace AirComixForms.Droid
 				var rotation = (DisplayRotation)saved;
 				// Each rotation maps to a fixed orientation; any value not listed falls through to
 				// ReverseLandscape.
-				if (rotation == DisplayRotation.Rotation90)
+				if (rotation == DisplayRotation.Rotation0)
 				{
 					thisActivity.RequestedOrientation = Android.Content.PM.ScreenOrientation.Portrait;
 				}
-				else if (rotation == DisplayRotation.Rotation180)
+				else if (rotation == DisplayRotation.Rotation90)
 				{
 					thisActivity.RequestedOrientation = Android.Content.PM.ScreenOrientation.Landscape;
 				}
-				else if (rotation == DisplayRotation.Rotation270)
+				else if (rotation == DisplayRotation.Rotation180)
 				{
 					thisActivity.RequestedOrientation = Android.Content.PM.ScreenOrientation.ReversePortrait;
 				}
