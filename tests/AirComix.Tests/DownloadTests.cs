@@ -250,7 +250,10 @@ namespace AirComix.Tests
             User.TapRow(S("internal_storage"));
             foreach (var folder in path)
             {
-                User.WaitFor(() => User.Page is OfflineListPage && User.Rows.Contains(folder));
+                User.WaitFor(() => User.Page is OfflineListPage);
+                // A listing seen before the download comes from the folder cache; pulling reloads it.
+                if (!User.Rows.Contains(folder)) User.Pull();
+                User.WaitFor(() => User.Rows.Contains(folder));
                 User.TapRow(folder);
             }
         }
