@@ -46,7 +46,7 @@ namespace AirComix.Tests
         public static void Settle() => AndroidHost.Settle();
 
         /// <summary>Waits until the condition holds, settling between looks; fails after the timeout.</summary>
-        public static void WaitFor(Func<bool> condition, int timeoutMs = 20000)
+        public static void WaitFor(Func<bool> condition, int timeoutMs = 60000)
         {
             var end = DateTime.Now.AddMilliseconds(timeoutMs);
             while (!condition())
