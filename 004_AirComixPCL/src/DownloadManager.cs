@@ -523,6 +523,16 @@ namespace AirComixPCL
 		static CancellationTokenSource cts;
 		static string currentTitle;
 		static DateTime lastNotify = DateTime.MinValue;
+		static float density {
+			get {
+				// Zero means not read yet. The value is cached after the first read.
+				if (_density == 0) {
+					_density = PCLDevice.GetDisplayDensity ();
+				}
+				return _density;
+			}
+		}
+		static float _density = 0;
 		static void ProgressNotify() {
 			// At most one update per second; values in between are dropped. RefreshNotify always
 			// publishes.

@@ -19,9 +19,6 @@ namespace AirComixPCL
 				// The length of the partial temp file is the offset the download resumes from.
 				var size = PCLFile.GetFileLength (resumePath);
 				using (var response = await DropboxClient.DownloadAsync (remotePath, await GetAccessToken (bookmark, token).ConfigureAwait (false), size, token).ConfigureAwait (false)) {
-					if (AlreadyDownloaded (response, resumePath, localPath)) {
-						return true;
-					}
 					// Failures return false instead of throwing. Exceptions are logged and also
 					// become false.
 					if (!response.IsSuccessStatusCode) {

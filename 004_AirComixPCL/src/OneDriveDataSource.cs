@@ -13,12 +13,37 @@ namespace AirComixPCL
     public class OneDriveDataSource : AirComixDataSource
     {
         /// <summary>
-        /// The refresh token is read from TokenStorage by the base GetAccessToken, so a relogin,
-        /// which stores only there, takes effect; a refused refresh removes the stored token.
+        /// Returns null when no usable token exists; callers then report failure.
         /// </summary>
-        public override Task<OAuthToken> RefreshToken(string refreshToken, CancellationToken ct)
+        private async Task<string> GetAccessToken(AirComixBookmark bookmark, CancellationToken ct)
         {
-            return OneDriveClient.RefreshToken(refreshToken, ct);
+            // need refresh?
+            if (TokenStorage.NeedRefreshToken(bookmark.UserName))
+            {
+                // fetch refresh token; a relogin stores its token only in TokenStorage
+                var token = await OneDriveClient.RefreshToken(TokenStorage.Get(bookmark.UserName)?.refresh_token ?? bookmark.Password, ct).ConfigureAwait(false);
+                // Null means the refresh request failed this time; the stored refresh token is
+                // kept so a later call can retry.
+                if (token == null)
+                {
+                    return null;
+                }
+                // An empty token means the refresh was refused. Clearing UserName on the saved
+                // bookmark separates it from its stored tokens, so sign-in must be repeated.
+                if (token.IsEmpty())
+                {
+                    ServerList.Find(bookmark).UserName = "";
+                    ServerList.Save();
+                    return null;
+                }
+                TokenStorage.Add(bookmark.UserName, token);
+                // The new refresh token is saved right away, since the server may issue a new one
+                // on refresh.
+                ServerList.Find(bookmark).Password = token.refresh_token;
+                ServerList.Save();
+            }
+
+            return TokenStorage.GetAccessToken(bookmark.UserName);
         }
 
         public override async Task<bool> GetFile(
@@ -64,10 +89,6 @@ namespace AirComixPCL
                 using (var response = await OneDriveClient.DownloadAsync(
                     remotePath, accessToken, resume, token).ConfigureAwait(false))
                 {
-                    if (AlreadyDownloaded(response, resumePath, localPath))
-                    {
-                        return true;
-                    }
                     if (!response.IsSuccessStatusCode)
                     {
                         return false;

@@ -85,9 +85,17 @@ namespace AirComixPCL
 
         public static bool NeedRefreshToken(string id)
         {
-            OAuthToken token = Get(id);
-            // An unknown id always needs a refresh.
-            return token == null || token.TimeToRefresh();
+            OAuthToken token = null;
+            table.TryGetValue(id, out token);
+            if (token == null)
+            {
+                // An unknown id always needs a refresh.
+                return true;
+            }
+            // A token is renewed 300 seconds before it expires: expires_in 3600 means a refresh
+            // after 3300 seconds.
+            var d = token.created.Add(TimeSpan.FromSeconds(token.expires_in - 300));    //5分前かどうか)
+            return DateTime.Now >= d;
         }
 
         public static string GetAccessToken(string id)

@@ -11,7 +11,7 @@ namespace AirComix.Tests
 {
     /// <summary>
     /// Real servers from Debian on 127.0.0.1, both serving one temp comics tree: lighttpd with mod_webdav
-    /// (packages lighttpd, lighttpd-mod-webdav; shared/SERVERS.md §11) under the base path /dav/, and pyftpdlib
+    /// (packages lighttpd, lighttpd-mod-webdav) under the base path /dav/, and pyftpdlib
     /// (package python3-pyftpdlib, run by /usr/bin/python3) with the tree as its root. Both ask for User/Password.
     /// Started once per test collection "RealServers", stopped on Dispose.
     /// </summary>

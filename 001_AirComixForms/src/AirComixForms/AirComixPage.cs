@@ -38,6 +38,10 @@ namespace AirComixForms {
 		protected virtual void OnPause() {
 		}
 
+		public bool LoadPageCalled { get; set; }
+		public void LoadPage() => OnResume(true);
+		public void OnResumeSpare() => OnResume(false);
+
 		protected override void OnAppearing() {
 			base.OnAppearing();
 

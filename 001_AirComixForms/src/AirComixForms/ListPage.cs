@@ -78,7 +78,7 @@ namespace AirComixForms
                 focusFolder = null;
             }
 
-            var result = await AirComixPCL.AirComixController.LoadList(this, bookmark, forceReload);
+            var result = await AirComixPCL.AirComixController.LoadList(this, bookmark, forceReload, offlineMode);
             if (result != null)
             {
                 vm.Reload(bookmark);

@@ -51,6 +51,8 @@ namespace AirComixForms
             DownloadDataSource.Instance.RefreshCommand = new Command(RefreshDownload);
             DownloadDataSource.Instance.FreespaceCommand = new Command(FreespaceWarning);
 
+            this.CurrentPageChanged += Handle_CurrentPageChanged;
+
             NavigationPage rpage;
 
             rpage = new NavigationPage(new BookmarkPage());
@@ -105,6 +107,29 @@ namespace AirComixForms
             AirComixPage page = this.GetCurrentPage();
             if(page != null)
                 page.ShowLocalizedToast("ALERT_DOWNLOAD_FREESPACE", false, true);
+        }
+
+        void Handle_CurrentPageChanged(object sender, EventArgs e)
+        {
+            NavigationPage nav = this.CurrentPage as NavigationPage;
+            // Every child was added as a NavigationPage, so this cast is assumed to succeed; work
+            // happens only when the tab shows its root page.
+            if (nav.CurrentPage == nav.RootPage)
+            {
+                AirComixPage acpage = nav.RootPage as AirComixPage;
+                if (acpage == null)
+                    return;
+
+                // The first visit to a tab runs LoadPage once; later visits only call
+                // OnResumeSpare, so tabs load lazily rather than all in the constructor.
+                if (!acpage.LoadPageCalled)
+                {
+                    acpage.LoadPageCalled = true;
+                    acpage.LoadPage();
+                }
+                else
+                    acpage.OnResumeSpare();
+            }
         }
 
         public async System.Threading.Tasks.Task GoToBookmark(AirComixBookmark bookmark)

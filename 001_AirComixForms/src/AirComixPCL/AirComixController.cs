@@ -229,7 +229,7 @@ namespace AirComixPCL
             if (AirComixPath.IsZipDir(bookmark.Current))
             {
                 // zipStreamingはオンラインにつないでしかダウンロードできないので、zipStreamingで開く場合は警告する
-                var wifiError = bookmark.IsOffline() ? null : DownloadManager.ConfirmDownloadable();
+                var wifiError = DownloadManager.ConfirmDownloadable();
                 if (wifiError != null)
                 {
                     await controller.ShowMessageBox(wifiError, DialogButtons.OK);
@@ -488,7 +488,7 @@ namespace AirComixPCL
         public static async Task<bool> ZipFileClicked(IPageUI controller, AirComixBookmark bookmark, string dir)
         {
             // zipStreamingはオンラインにつないでしかダウンロードできないので、zipStreamingで開く場合は警告する
-            var wifiError = bookmark.IsOffline() ? null : DownloadManager.ConfirmDownloadable();
+            var wifiError = DownloadManager.ConfirmDownloadable();
             if (wifiError != null)
             {
                 await controller.ShowMessageBox(wifiError, DialogButtons.OK);

@@ -539,15 +539,15 @@ namespace AirComixPCL
 		}
 
 
-		/// <summary>
-		/// The default is 1. The setter stores any integer without a range check.
-		/// </summary>
 		public static class BookDetectionMode
 		{
 			public const int FilePriority = 0;
 			public const int FolderPriority = 1;
 		}
 
+		/// <summary>
+		/// The default is 1. The setter stores any integer without a range check.
+		/// </summary>
 		static int bookDetection = PCLSaver.LoadObject<int>("NewAirComixOptionBookDetection", 1);
 		public static int BookDetection
 		{

@@ -56,7 +56,6 @@ namespace AirComixPCL
         public class User
         {
             public string id;
-            public string name;
             public string login;
         }
 
