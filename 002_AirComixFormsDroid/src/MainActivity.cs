@@ -15,17 +15,25 @@ namespace AirComixForms.Droid
     /// The launcher activity: starts Forms and the app. SingleTop, so the sign-in interceptors bring this instance
     /// back instead of starting another.
     /// </summary>
-    [Activity(Label = "AirComix", MainLauncher = true, LaunchMode = LaunchMode.SingleTop)]
+    [Activity(Label = "AirComix", Theme = "@style/MainTheme", MainLauncher = true, LaunchMode = LaunchMode.SingleTop,
+        ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation | ConfigChanges.UiMode | ConfigChanges.ScreenLayout | ConfigChanges.SmallestScreenSize)]
     public class MainActivity : Xamarin.Forms.Platform.Android.FormsAppCompatActivity
     {
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
 
+            Xamarin.Essentials.Platform.Init(this, savedInstanceState);
             Xamarin.Forms.Forms.Init(this, savedInstanceState);
             // RealDevice reads the current activity from here.
             CrossCurrentActivity.Current.Init(this, savedInstanceState);
             LoadApplication(new App());
+        }
+
+        public override void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults)
+        {
+            Xamarin.Essentials.Platform.OnRequestPermissionsResult(requestCode, permissions, grantResults);
+            base.OnRequestPermissionsResult(requestCode, permissions, grantResults);
         }
 
         /// <summary>With the volume-key option on, volume down and up turn the pages of the book being read.</summary>

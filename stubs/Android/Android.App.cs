@@ -1,5 +1,6 @@
 // Stand-in for the application side of Mono.Android (Android.App, Android.Content, Android.OS, Android.Net,
-// Android.Util, Android.Runtime's resource designer, Java.Lang.JavaSystem, Java.IO.File) and AndroidX AppCompat.
+// Android.Util, Android.Runtime's resource designer, Java.Lang.JavaSystem, Java.IO.File), AndroidX AppCompat and
+// Xamarin.Essentials' Android entry points.
 // Why: Android can't run on these machines. Activities run in this process: AndroidHost does what the system
 // does when it starts, pauses and finishes them, and when the user goes home; the device is the portrait phone of the Essentials stand-in, and
 // its storage lies under the same data folder (FileSystem.DataRoot).
@@ -65,6 +66,9 @@ namespace Android.App
         protected virtual void OnPause() { }
         protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
+
+        /// <summary>The user's answer to a permission request; nothing asks here (the Essentials stand-in grants each).</summary>
+        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults) { }
 
         /// <summary>The back key: by default the activity finishes.</summary>
         public virtual void OnBackPressed() => Finish();
@@ -371,7 +375,9 @@ namespace Android.Content.PM
     public enum LaunchMode { Multiple, SingleTop, SingleTask, SingleInstance }
 
     [Flags]
-    public enum ConfigChanges { Orientation = 0x80, ScreenSize = 0x400, UiMode = 0x200 }
+    public enum ConfigChanges { Orientation = 0x80, ScreenLayout = 0x100, UiMode = 0x200, ScreenSize = 0x400, SmallestScreenSize = 0x800 }
+
+    public enum Permission { Denied = -1, Granted = 0 }
 
     public enum ScreenOrientation
     {
@@ -514,4 +520,18 @@ namespace Java.IO
 namespace AndroidX.AppCompat.App
 {
     public class AppCompatActivity : Android.App.Activity { }
+}
+
+namespace Xamarin.Essentials
+{
+    /// <summary>
+    /// Xamarin.Essentials' Android entry points. On a phone Init follows the activity for the APIs that need one, and
+    /// OnRequestPermissionsResult completes a pending permission request; the Essentials stand-in needs no activity
+    /// and grants every permission at once, so neither has anything to do here.
+    /// </summary>
+    public static class Platform
+    {
+        public static void Init(Android.App.Activity activity, Android.OS.Bundle bundle) { }
+        public static void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults) { }
+    }
 }
