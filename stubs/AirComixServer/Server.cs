@@ -1,9 +1,10 @@
-// Stand-in for the AirComix server, which the app reaches by host:port or by PIN (SERVERS.md §1, §10). It replaces
+// Stand-in for the AirComix server, which the app reaches by host:port or by PIN. It replaces
 // that server for local runs and tests: a small HTTP/1.1 server on 127.0.0.1 serving one folder. Folders and zip/cbz
 // archives are listed as directories (archives are browsed here, never with a trailing `*`), images as files;
 // `welcome.102` tells the options, `NAME.thm` is the first image found under NAME, Basic auth (user AirComix) is
 // asked only when a password is set, and `AddressByPinNumber.102?pin=` answers this server's `host:port`. The PIN
-// host is fixed in the app, so the app reaches this lookup through http_proxy=http://127.0.0.1:PORT.
+// host is fixed in the app, so the app reaches this lookup through http_proxy=http://127.0.0.1:PORT; other requests
+// for other hosts get 502.
 // Usage: dotnet run --project stubs/AirComixServer -- --root DIR [--port 31257] [--password PW] [--no-download] [--pin 0123456789]
 using System;
 using System.Collections.Generic;
@@ -70,11 +71,15 @@ namespace AirComixServer
 
         (string, string, byte[]) Answer(string target, string auth)
         {
-            // A proxied request (the PIN lookup through http_proxy) names the whole URL.
+            // A proxied request (the PIN lookup through http_proxy) names the whole URL. Of another host's requests
+            // only the PIN lookup is this server's to answer; as a proxy it reaches no other host.
             if (target.StartsWith("http://", StringComparison.OrdinalIgnoreCase))
             {
                 var slash = target.IndexOf('/', 7);
+                var host = slash < 0 ? target.Substring(7) : target.Substring(7, slash - 7);
                 target = slash < 0 ? "/" : target.Substring(slash);
+                if (host != Address && !target.StartsWith("/AddressByPinNumber.102"))
+                    return ("502 Bad Gateway", "text/plain", Array.Empty<byte>());
             }
             var q = target.IndexOf('?');
             var query = q < 0 ? "" : target.Substring(q + 1);

@@ -197,6 +197,8 @@ namespace Android.App
 
         static AndroidHost()
         {
+            // An app's process runs in the root folder, as Android starts it.
+            System.Environment.CurrentDirectory = "/";
             Xamarin.Essentials.Browser.OpenApp = uri => StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse(uri.OriginalString)).AddCategory(Intent.CategoryBrowsable));
         }
 
@@ -304,16 +306,26 @@ namespace Android.Content
         public Resources Resources { get; } = new Resources();
         public Java.IO.File FilesDir => new Java.IO.File(Xamarin.Essentials.FileSystem.AppDataDirectory);
 
-        /// <summary>The app's folder on the primary external storage: Android/data/{package}/files[/type].</summary>
-        public Java.IO.File GetExternalFilesDir(string type)
+        /// <summary>The app's folder on the primary external storage.</summary>
+        public Java.IO.File GetExternalFilesDir(string type) => VolumeFilesDir(Android.OS.Environment.ExternalStorageDirectory.AbsolutePath, type);
+
+        /// <summary>
+        /// One entry per storage volume: the primary one, then an SD card while the folder "sdcard" lies in the data
+        /// folder (FileSystem.DataRoot).
+        /// </summary>
+        public Java.IO.File[] GetExternalFilesDirs(string type)
         {
-            var path = System.IO.Path.Combine(Android.OS.Environment.ExternalStorageDirectory.AbsolutePath, "Android", "data", PackageName, "files", type ?? "");
+            var card = System.IO.Path.Combine(Xamarin.Essentials.FileSystem.DataRoot, "sdcard");
+            return System.IO.Directory.Exists(card) ? new[] { GetExternalFilesDir(type), VolumeFilesDir(card, type) } : new[] { GetExternalFilesDir(type) };
+        }
+
+        /// <summary>The app's folder on a storage volume, made if missing: Android/data/{package}/files[/type].</summary>
+        Java.IO.File VolumeFilesDir(string volume, string type)
+        {
+            var path = System.IO.Path.Combine(volume, "Android", "data", PackageName, "files", type ?? "");
             System.IO.Directory.CreateDirectory(path);
             return new Java.IO.File(path);
         }
-
-        /// <summary>One entry per storage volume; this phone has no removable one.</summary>
-        public Java.IO.File[] GetExternalFilesDirs(string type) => new[] { GetExternalFilesDir(type) };
 
         public void StartActivity(Intent intent) => Android.App.AndroidHost.StartActivity(intent);
     }

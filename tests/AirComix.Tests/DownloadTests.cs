@@ -259,8 +259,8 @@ namespace AirComix.Tests
         }
 
         /// <summary>
-        /// Job 3: Internal Storage lists the downloads, a downloaded zip book opens in the reader with the network off, an
-        /// item is deleted after a Yes, and the SD card row tells that none is mounted.
+        /// Job 3: Internal Storage lists the downloads, a downloaded zip book opens in the reader with the network off, and an
+        /// item is deleted after a Yes.
         /// </summary>
         [Fact]
         public void TheLocalTabOpensADownloadedZipBookOfflineAndDeletesAfterAsking()
@@ -293,11 +293,33 @@ namespace AirComix.Tests
             User.PressInRow("Offline 1");
             User.WaitFor(() => User.Rows.SequenceEqual(new[] { "Offline 2.zip" }));
             Assert.False(Directory.Exists(Downloaded("Offline", "Offline 1")));
+        }
 
+        /// <summary>Job 5: the SD Card row tells that no card is in; with a card in, it lists the card and opens its books.</summary>
+        [Fact]
+        public void TheSdCardRowOpensTheCardsBooksOrTellsThatNoneIsIn()
+        {
+            var card = Path.Combine(FileSystem.DataRoot, "sdcard");
             User.Tab(2);
             User.TapRow(S("external_storage"));
             Assert.Equal(S("external_storage_unmounted"), Dialogs.Last);
             Assert.IsType<LocalPage>(User.Page);
+
+            RealServers.Book(Path.Combine(card, "Comics", "Card 1"));
+            try
+            {
+                User.TapRow(S("external_storage"));
+                User.WaitFor(() => User.Page is OfflineListPage && User.Rows.Contains("Comics"));
+                User.TapRow("Comics");
+                User.WaitFor(() => User.Rows.Contains("Card 1"));
+                User.TapRow("Card 1");
+                User.WaitFor(() => User.Page is BookPage page && page.BindingContext is BookViewModel book && book.BookTitle == "Card 1"
+                    && book.TotalPage == 3 && File.Exists(book.CenterPageBinding?.Path1));
+            }
+            finally
+            {
+                Directory.Delete(card, true);
+            }
         }
     }
 
