@@ -59,12 +59,8 @@ namespace Android.App
         public bool IsFinishing { get; private set; }
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
-        protected virtual void OnNewIntent(Intent intent) { }
         protected virtual void OnStart() { }
-        protected virtual void OnResume() { }
-        protected virtual void OnPause() { }
         protected virtual void OnStop() { }
-        protected virtual void OnDestroy() { }
 
         /// <summary>The back key: by default the activity finishes.</summary>
         public virtual void OnBackPressed() => Finish();
@@ -76,7 +72,6 @@ namespace Android.App
         public virtual bool DispatchKeyEvent(KeyEvent e) => e.Action == KeyEventActions.Down && OnKeyDown(e.KeyCode, e);
 
         public void SetContentView(View view) => Window.SetContentView(view);
-        public void SetContentView(int layoutResID) => Window.SetContentView(LayoutInflater.From(this).Inflate(layoutResID, null));
         public T FindViewById<T>(int id) where T : View => Window.DecorView.FindViewById<T>(id);
 
         public void Finish()
@@ -88,15 +83,14 @@ namespace Android.App
             }
         }
 
-        // The lifecycle steps AndroidHost takes; each runs only from the state before it (started, then resumed).
-        bool started, resumed;
+        // The lifecycle steps AndroidHost takes; each runs only from the state before it.
+        bool started;
 
         internal void Create(Bundle state) => OnCreate(state);
 
         internal void NewIntent(Intent intent)
         {
             Intent = intent;
-            OnNewIntent(intent);
         }
 
         internal void Resume()
@@ -106,36 +100,15 @@ namespace Android.App
                 started = true;
                 OnStart();
             }
-            if (!resumed)
-            {
-                resumed = true;
-                OnResume();
-            }
-        }
-
-        internal void Pause()
-        {
-            if (resumed)
-            {
-                resumed = false;
-                OnPause();
-            }
         }
 
         internal void Stop()
         {
-            Pause();
             if (started)
             {
                 started = false;
                 OnStop();
             }
-        }
-
-        internal void Destroy()
-        {
-            Stop();
-            OnDestroy();
         }
     }
 
@@ -149,13 +122,11 @@ namespace Android.App
 
         public Context Context { get; }
         public bool IsShowing { get; private set; }
-        public bool Cancelable { get; private set; } = true;
-        public bool CanceledOnTouchOutside { get; private set; } = true;
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         public bool RequestWindowFeature(int featureId) => !created;
-        public void SetCancelable(bool flag) => Cancelable = flag;
-        public void SetCanceledOnTouchOutside(bool cancel) => CanceledOnTouchOutside = cancel;
+        public void SetCancelable(bool flag) { }
+        public void SetCanceledOnTouchOutside(bool cancel) { }
         public void SetContentView(int layoutResID) => content = LayoutInflater.From(Context).Inflate(layoutResID, null);
         public T FindViewById<T>(int id) where T : View => content?.FindViewById<T>(id);
 
@@ -252,7 +223,6 @@ namespace Android.App
                 existing.Resume();
                 return existing;
             }
-            front?.Pause();
             var activity = (Activity)Activator.CreateInstance(type);
             activity.Intent = intent;
             stack.Add(activity);
@@ -282,7 +252,7 @@ namespace Android.App
             var wasFront = stack.LastOrDefault() == activity;
             if (!stack.Remove(activity))
                 return;
-            activity.Destroy();
+            activity.Stop();
             if (wasFront)
                 stack.LastOrDefault()?.Resume();
         }
@@ -298,7 +268,6 @@ namespace Android.Content
 
         public string PackageName => packageName;
         public Resources Resources { get; } = new Resources();
-        public Java.IO.File FilesDir => new Java.IO.File(Xamarin.Essentials.FileSystem.AppDataDirectory);
 
         /// <summary>The app's folder on the primary external storage: Android/data/{package}/files[/type].</summary>
         public Java.IO.File GetExternalFilesDir(string type)
@@ -352,7 +321,6 @@ namespace Android.Content
         public Intent SetData(Android.Net.Uri data) { Data = data; return this; }
         public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
         public Intent PutExtra(string name, string value) { extras[name] = value; return this; }
-        public string GetStringExtra(string name) => extras.TryGetValue(name, out var value) ? value as string : null;
 
         public static Intent CreateChooser(Intent target, string title)
         {
@@ -368,7 +336,7 @@ namespace Android.Content
 
 namespace Android.Content.PM
 {
-    public enum LaunchMode { Multiple, SingleTop, SingleTask, SingleInstance }
+    public enum LaunchMode { SingleTop }
 
     [Flags]
     public enum ConfigChanges { Orientation = 0x80, ScreenSize = 0x400, UiMode = 0x200 }
@@ -448,7 +416,7 @@ namespace Android.Util
 {
     public interface IAttributeSet { }
 
-    public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2 }
+    public enum ComplexUnitType { Dip = 1 }
 
     /// <summary>The screen of the Essentials stand-in's display.</summary>
     public class DisplayMetrics

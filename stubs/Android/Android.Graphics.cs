@@ -29,13 +29,12 @@ namespace Android.Graphics
         public override string ToString() => $"#{A:X2}{R:X2}{G:X2}{B:X2}";
     }
 
-    public enum TypefaceStyle { Normal = 0, Bold = 1 }
+    public enum TypefaceStyle { Bold = 1 }
 
     public class Typeface : Java.Lang.Object
     {
-        Typeface(TypefaceStyle style) { Style = style; }
-        public TypefaceStyle Style { get; }
-        public static Typeface Create(Typeface family, TypefaceStyle style) => new Typeface(style);
+        Typeface() { }
+        public static Typeface Create(Typeface family, TypefaceStyle style) => new Typeface();
     }
 
     [Flags]
@@ -48,11 +47,7 @@ namespace Android.Graphics
         internal SKSamplingOptions Sampling => (Flags & PaintFlags.FilterBitmap) != 0 ? new SKSamplingOptions(SKFilterMode.Linear) : SKSamplingOptions.Default;
     }
 
-    public class Rect : Java.Lang.Object
-    {
-        public Rect(int left, int top, int right, int bottom) { Sk = new SKRect(left, top, right, bottom); }
-        internal SKRect Sk { get; }
-    }
+    public class Rect : Java.Lang.Object { }
 
     public class RectF : Java.Lang.Object
     {
@@ -89,7 +84,6 @@ namespace Android.Graphics
 
         public sealed class CompressFormat
         {
-            public static readonly CompressFormat Jpeg = new CompressFormat(SKEncodedImageFormat.Jpeg);
             public static readonly CompressFormat Png = new CompressFormat(SKEncodedImageFormat.Png);
 
             CompressFormat(SKEncodedImageFormat format) { Format = format; }
@@ -143,11 +137,11 @@ namespace Android.Graphics
 
         public Canvas(Bitmap bitmap) { canvas = new SKCanvas(bitmap.Sk); }
 
-        /// <summary>Draws src (null = the whole bitmap) of bitmap scaled into dst.</summary>
+        /// <summary>Draws the whole bitmap (src is always null here) scaled into dst.</summary>
         public void DrawBitmap(Bitmap bitmap, Rect src, RectF dst, Paint paint)
         {
             using (var image = SKImage.FromBitmap(bitmap.Sk))
-                canvas.DrawImage(image, src?.Sk ?? SKRect.Create(bitmap.Width, bitmap.Height), dst.Sk, paint?.Sampling ?? SKSamplingOptions.Default, null);
+                canvas.DrawImage(image, SKRect.Create(bitmap.Width, bitmap.Height), dst.Sk, paint?.Sampling ?? SKSamplingOptions.Default, null);
         }
 
         protected override void Dispose(bool disposing)
@@ -163,8 +157,8 @@ namespace Android.Graphics
         public class Options : Java.Lang.Object
         {
             public bool InJustDecodeBounds { get; set; }
-            public bool InScaled { get; set; }
-            public Bitmap.Config InPreferredConfig { get; set; }
+            public bool InScaled { set { } }
+            public Bitmap.Config InPreferredConfig { set { } }
             public int InSampleSize { get; set; }
             public int OutWidth { get; set; }
             public int OutHeight { get; set; }

@@ -18,7 +18,7 @@ namespace Android.Views
     public enum GravityFlags { Center = 0x11, CenterHorizontal = 0x01, Bottom = 0x50 }
 
     [Flags]
-    public enum SystemUiFlags { Visible = 0, LayoutFullscreen = 0x400 }
+    public enum SystemUiFlags { LayoutFullscreen = 0x400 }
 
     public enum StatusBarVisibility { Visible = 0 }
 
@@ -29,7 +29,7 @@ namespace Android.Views
 
     public enum Keycode { VolumeUp = 24, VolumeDown = 25 }
 
-    public enum KeyEventActions { Down = 0, Up = 1 }
+    public enum KeyEventActions { Down = 0 }
 
     /// <summary>A key press, as the system hands it to the activity in front.</summary>
     public class KeyEvent : Java.Lang.Object
@@ -53,26 +53,16 @@ namespace Android.Views
         public Context Context { get; }
         public int Id { get; set; }
         public ViewGroup Parent { get; internal set; }
-        public ViewGroup.LayoutParams LayoutParameters { get; set; }
         public ViewStates Visibility { get; set; }
-        public bool Clickable { get; set; }
+        public bool Clickable { set { } }
         public StatusBarVisibility SystemUiVisibility { get; set; }
         public Android.Graphics.Color BackgroundColor { get; private set; }
-        public int BackgroundResource { get; private set; }
-        public int[] Padding { get; private set; } = new int[4];
 
         public event EventHandler Click;
 
         public void SetBackgroundColor(Android.Graphics.Color color) => BackgroundColor = color;
-        public void SetBackgroundResource(int resid) => BackgroundResource = resid;
-        public void SetPadding(int left, int top, int right, int bottom) => Padding = new[] { left, top, right, bottom };
-
-        /// <summary>Raises Click, as a tap does; true when a handler ran.</summary>
-        public bool PerformClick()
-        {
-            Click?.Invoke(this, EventArgs.Empty);
-            return Click != null;
-        }
+        public void SetBackgroundResource(int resid) { }
+        public void SetPadding(int left, int top, int right, int bottom) { }
 
         /// <summary>Nothing is laid out here, so every view sits at the window's origin.</summary>
         public void GetLocationOnScreen(int[] outLocation)
@@ -103,7 +93,6 @@ namespace Android.Views
         {
             if (child.Parent != null)
                 throw new InvalidOperationException("The specified child already has a parent.");
-            child.LayoutParameters = @params ?? child.LayoutParameters;
             children.Insert(index < 0 ? children.Count : index, child);
             child.Parent = this;
         }
@@ -130,21 +119,14 @@ namespace Android.Views
             public const int MatchParent = -1;
             public const int WrapContent = -2;
 
-            public LayoutParams(int width, int height)
-            {
-                Width = width;
-                Height = height;
-            }
-
-            public int Width { get; set; }
-            public int Height { get; set; }
+            public LayoutParams(int width, int height) { }
         }
 
         public class MarginLayoutParams : LayoutParams
         {
             public MarginLayoutParams(int width, int height) : base(width, height) { }
-            public int LeftMargin { get; set; }
-            public int TopMargin { get; set; }
+            public int LeftMargin { set { } }
+            public int TopMargin { set { } }
         }
     }
 
@@ -160,11 +142,10 @@ namespace Android.Views
 
         public Android.Widget.FrameLayout DecorView { get; }
         public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams();
-        public WindowManagerFlags Flags { get; private set; }
         public Android.Graphics.Color StatusBarColor { get; private set; }
 
-        public void AddFlags(WindowManagerFlags flags) => Flags |= flags;
-        public void ClearFlags(WindowManagerFlags flags) => Flags &= ~flags;
+        public void AddFlags(WindowManagerFlags flags) { }
+        public void ClearFlags(WindowManagerFlags flags) { }
         public void SetStatusBarColor(Android.Graphics.Color color) => StatusBarColor = color;
 
         public void SetContentView(View view)
@@ -222,7 +203,7 @@ namespace Android.Widget
         public new class LayoutParams : MarginLayoutParams
         {
             public LayoutParams(int width, int height) : base(width, height) { }
-            public GravityFlags Gravity { get; set; }
+            public GravityFlags Gravity { set { } }
         }
     }
 
@@ -241,17 +222,12 @@ namespace Android.Widget
         public TextView(Context context) : base(context) { }
 
         public string Text { get; set; } = "";
-        public GravityFlags Gravity { get; set; }
-        public Android.Graphics.Color TextColor { get; private set; }
+        public GravityFlags Gravity { set { } }
         public Android.Graphics.Typeface Typeface { get; private set; }
-        public float TextSize { get; private set; }
 
-        public void SetTextColor(Android.Graphics.Color color) => TextColor = color;
+        public void SetTextColor(Android.Graphics.Color color) { }
         public void SetTypeface(Android.Graphics.Typeface tf, Android.Graphics.TypefaceStyle style) => Typeface = Android.Graphics.Typeface.Create(tf, style);
-
-        /// <summary>Keeps the size in pixels, as Android does.</summary>
-        public void SetTextSize(ComplexUnitType unit, float size)
-            => TextSize = unit == ComplexUnitType.Px ? size : size * Context.Resources.DisplayMetrics.Density;
+        public void SetTextSize(ComplexUnitType unit, float size) { }
     }
 
     public class ImageView : View
@@ -264,22 +240,18 @@ namespace Android.Widget
             public static readonly ScaleType FitXy = new ScaleType();
         }
 
-        public ScaleType Scale { get; private set; }
-        /// <summary>What the view shows: a drawable, or a resource id (0 = nothing).</summary>
+        /// <summary>What the view shows: a drawable, or null (a resource or nothing).</summary>
         public Android.Graphics.Drawables.Drawable Drawable { get; private set; }
-        public int ImageResource { get; private set; }
 
-        public void SetScaleType(ScaleType scaleType) => Scale = scaleType;
+        public void SetScaleType(ScaleType scaleType) { }
 
         public void SetImageResource(int resId)
         {
-            ImageResource = resId;
             Drawable = null;
         }
 
         public void SetImageDrawable(Android.Graphics.Drawables.Drawable drawable)
         {
-            ImageResource = 0;
             Drawable = drawable;
         }
     }
@@ -291,23 +263,14 @@ namespace Android.Widget
     {
         readonly string text;
 
-        Toast(string text, ToastLength duration)
+        Toast(string text)
         {
             this.text = text;
-            Duration = duration;
         }
 
-        public ToastLength Duration { get; }
-        public GravityFlags Gravity { get; private set; }
-        public int YOffset { get; private set; }
+        public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(text);
 
-        public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(text, duration);
-
-        public void SetGravity(GravityFlags gravity, int xOffset, int yOffset)
-        {
-            Gravity = gravity;
-            YOffset = yOffset;
-        }
+        public void SetGravity(GravityFlags gravity, int xOffset, int yOffset) { }
 
         public void Show() => Console.WriteLine($"[toast] {text}");
     }

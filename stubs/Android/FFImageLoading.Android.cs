@@ -53,7 +53,7 @@ namespace FFImageLoading.Work
         }
 
         string Key => string.Join(";", new[] { customCacheKey ?? path, $"{downSampleWidth}x{downSampleHeight}" }.Concat(transformations.Select(t => t.Key)));
-        internal bool Cached => cacheType != CacheType.None && cacheType != CacheType.Disk;
+        internal bool Cached => cacheType != CacheType.None;
 
         internal Bitmap Load()
         {

@@ -16,9 +16,8 @@ namespace Com.Ironsource.Mediationsdk
     public class IronSourceBannerLayout : Android.Widget.FrameLayout
     {
         public IronSourceBannerLayout(Activity activity) : base(activity) { }
-        public IBannerListener BannerListener { get; set; }
+        public IBannerListener BannerListener { set { } }
         public ILevelPlayBannerListener LevelPlayBannerListener { get; set; }
-        public bool IsDestroyed { get; internal set; }
     }
 
     public class IronSource
@@ -37,7 +36,7 @@ namespace Com.Ironsource.Mediationsdk
 
         public static IronSourceBannerLayout CreateBanner(Activity activity, ISBannerSize size) => new IronSourceBannerLayout(activity);
         public static void LoadBanner(IronSourceBannerLayout banner) => banner.LevelPlayBannerListener?.OnAdLoadFailed(NoFill);
-        public static void DestroyBanner(IronSourceBannerLayout banner) => banner.IsDestroyed = true;
+        public static void DestroyBanner(IronSourceBannerLayout banner) { }
 
         public static void SetLevelPlayInterstitialListener(ILevelPlayInterstitialListener listener) => interstitialListener = listener;
         public static void LoadInterstitial() => interstitialListener?.OnAdLoadFailed(NoFill);
@@ -55,15 +54,7 @@ namespace Com.Ironsource.Mediationsdk.Logger
 {
     public class IronSourceError : Java.Lang.Object
     {
-        public IronSourceError(int errorCode, string errorMessage)
-        {
-            ErrorCode = errorCode;
-            ErrorMessage = errorMessage;
-        }
-
-        public int ErrorCode { get; }
-        public string ErrorMessage { get; }
-        public override string ToString() => $"errorCode:{ErrorCode}, errorMessage:{ErrorMessage}";
+        public IronSourceError(int errorCode, string errorMessage) { }
     }
 }
 

@@ -12,17 +12,14 @@ namespace Android.Runtime
 		AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = false)]
 	public sealed class RegisterAttribute : Attribute
 	{
-		public RegisterAttribute (string name) => Name = name;
+		public RegisterAttribute (string name)
+		{
+		}
 
 		public RegisterAttribute (string name, string signature, string connector) : this (name)
 		{
-			Signature = signature;
-			Connector = connector;
 		}
 
-		public string Name { get; }
-		public string Signature { get; }
-		public string Connector { get; }
 		public bool DoNotGenerateAcw { get; set; }
 	}
 

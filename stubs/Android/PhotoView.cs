@@ -7,14 +7,12 @@ namespace ImageViews.Photo
 {
     public class ViewTapEventArgs : EventArgs
     {
-        public ViewTapEventArgs(Android.Views.View view, float x, float y)
+        public ViewTapEventArgs(float x, float y)
         {
-            View = view;
             X = x;
             Y = y;
         }
 
-        public Android.Views.View View { get; }
         public float X { get; }
         public float Y { get; }
     }
@@ -26,6 +24,6 @@ namespace ImageViews.Photo
         public event EventHandler<ViewTapEventArgs> ViewTap;
 
         /// <summary>A tap at (x, y) in the view, as the user makes it.</summary>
-        public void PerformViewTap(float x, float y) => ViewTap?.Invoke(this, new ViewTapEventArgs(this, x, y));
+        public void PerformViewTap(float x, float y) => ViewTap?.Invoke(this, new ViewTapEventArgs(x, y));
     }
 }

@@ -35,12 +35,10 @@ namespace Xamarin.Forms
 
     public static class Forms
     {
-        public static bool IsInitialized { get; private set; }
-        public static Context Context { get; private set; }
+        static bool IsInitialized { get; set; }
 
         public static void Init(Context activity, Bundle bundle)
         {
-            Context = activity;
             if (IsInitialized)
                 return;
             Device.SetIdiom(TargetIdiom.Phone);
@@ -291,7 +289,6 @@ namespace Xamarin.Forms.Platform.Android
 
     public interface IVisualElementRenderer : IRegisterable
     {
-        VisualElement Element { get; }
         void SetElement(VisualElement element);
     }
 
@@ -333,7 +330,6 @@ namespace Xamarin.Forms.Platform.Android
 
         public TView Element { get; private set; }
         public TNativeView Control { get; private set; }
-        VisualElement IVisualElementRenderer.Element => Element;
 
         public void SetElement(VisualElement element)
         {

@@ -97,8 +97,8 @@ namespace Xamarin.Essentials
         }
     }
 
-    public enum NetworkAccess { Unknown, None, Local, ConstrainedInternet, Internet }
-    public enum ConnectionProfile { Unknown, Bluetooth, Cellular, Ethernet, WiFi }
+    public enum NetworkAccess { None, Internet }
+    public enum ConnectionProfile { Cellular, WiFi }
 
     public static class Connectivity
     {
@@ -107,7 +107,7 @@ namespace Xamarin.Essentials
         public static IEnumerable<ConnectionProfile> ConnectionProfiles { get; set; } = new[] { ConnectionProfile.WiFi };
     }
 
-    public enum PermissionStatus { Unknown, Denied, Disabled, Granted, Restricted }
+    public enum PermissionStatus { Granted }
 
     public static class Permissions
     {
@@ -117,7 +117,7 @@ namespace Xamarin.Essentials
         public static Task<PermissionStatus> RequestAsync<T>() where T : BasePermission, new() => Task.FromResult(PermissionStatus.Granted);
     }
 
-    public enum DisplayOrientation { Unknown, Portrait, Landscape }
+    public enum DisplayOrientation { Portrait, Landscape }
     public enum DisplayRotation { Unknown, Rotation0, Rotation90, Rotation180, Rotation270 }
 
     public struct DisplayInfo
@@ -131,7 +131,7 @@ namespace Xamarin.Essentials
 
     public static class DeviceDisplay
     {
-        public static bool KeepScreenOn { get; set; }
+        public static bool KeepScreenOn { set { } }
         public static DisplayInfo MainDisplayInfo { get; } = new DisplayInfo
         {
             Width = 1080, Height = 1920, Density = 3, Orientation = DisplayOrientation.Portrait, Rotation = DisplayRotation.Rotation0
@@ -143,7 +143,7 @@ namespace Xamarin.Essentials
         public static void BeginInvokeOnMainThread(Action action) => Xamarin.Forms.Device.BeginInvokeOnMainThread(action);
     }
 
-    public enum BrowserLaunchMode { SystemPreferred, External }
+    public enum BrowserLaunchMode { SystemPreferred }
 
     /// <summary>
     /// The phone's browser. It loads the address, as the app's RestClient sends it (with AIRCOMIX_CLOUD set,

@@ -13,15 +13,15 @@ namespace FFImageLoading
 
 namespace FFImageLoading.Work
 {
-    public enum ImageSource { Filepath, Url, ApplicationBundle, CompiledResource, Stream, EmbeddedResource }
+    public enum ImageSource { Filepath }
 }
 
 namespace FFImageLoading.Cache
 {
-    public enum CacheType { All, Memory, Disk, None }
+    public enum CacheType { All, None }
 }
 
 namespace FFImageLoading.Transformations
 {
-    public enum CornerTransformType { TopLeftCut, TopRightCut, BottomLeftCut, BottomRightCut, LeftCut, RightCut, TopCut, BottomCut, AllCut }
+    public enum CornerTransformType { LeftCut, RightCut }
 }

@@ -5,7 +5,7 @@ namespace Acr.UserDialogs
 {
     public class ProgressDialogConfig
     {
-        public static string DefaultCancelText { get; set; } = "Cancel";
+        public static string DefaultCancelText { set { } }
     }
 
     public class UserDialogs
