@@ -2,7 +2,7 @@
 // Android.Util, Android.Runtime's resource designer, Java.Lang.JavaSystem, Java.IO.File), AndroidX AppCompat and
 // Xamarin.Essentials' Android entry points.
 // Why: Android can't run on these machines. Activities run in this process: AndroidHost does what the system
-// does when it starts, pauses and finishes them, and when the user goes home; the device is the portrait phone of the Essentials stand-in, and
+// does when it starts, stops and finishes them, and when the user goes home; the device is the portrait phone of the Essentials stand-in, and
 // its storage lies under the same data folder (FileSystem.DataRoot).
 using System;
 using System.Collections.Generic;
@@ -157,7 +157,7 @@ namespace Android.App
     }
 
     /// <summary>
-    /// What the system does with activities: starts them (create, start, resume; the one below pauses and stops),
+    /// What the system does with activities: starts them (create, start; the one below stops),
     /// brings back an existing one for an intent flagged ClearTop, and finishes them. An implicit intent starts the
     /// app's activity whose intent filter takes it; the browser hands the addresses it can't load (a sign-in's return to
     /// the app) on as such intents. Runs and tests launch the app through it: <c>AndroidHost.Launch&lt;MainActivity&gt;()</c>.
@@ -187,7 +187,7 @@ namespace Android.App
             return (T)StartActivity(intent ?? new Intent(Application.Context, typeof(T)));
         }
 
-        /// <summary>The user goes to the home screen: the activity in front pauses and stops.</summary>
+        /// <summary>The user goes to the home screen: the activity in front stops.</summary>
         public static void Home() => stack.LastOrDefault()?.Stop();
 
         /// <summary>
