@@ -57,7 +57,7 @@ namespace Xamarin.Forms.Platform.Android
     /// <summary>
     /// What the user answers to alerts, action sheets and prompts, in order: the label of the button to press (an
     /// alert is accepted only by its accept button; the cancel label cancels), or a prompt's text. When the queue is
-    /// empty the dialog is cancelled. Each dialog prints with its answer.
+    /// empty, or the label is not one of the dialog's buttons, the dialog is cancelled. Each dialog prints with its answer.
     /// </summary>
     public static class Dialogs
     {
@@ -69,8 +69,15 @@ namespace Xamarin.Forms.Platform.Android
         static string Answer(string kind, string text, string cancel, params string[] buttons)
         {
             Last = text;
+            var shown = buttons.Append(cancel).Where(b => b != null).ToArray();
             var answer = Answers.TryDequeue(out var next) ? next : cancel;
-            Console.WriteLine($"[{kind}] {text} [{string.Join(" | ", buttons.Append(cancel).Where(b => b != null))}] -> {answer ?? "(cancel)"}");
+            // A user can press only a button the dialog shows; a prompt takes any text.
+            if (kind != "prompt" && !shown.Contains(answer))
+            {
+                Console.WriteLine($"[{kind}] {text} [{string.Join(" | ", shown)}] -> {answer} is not shown: (cancel)");
+                return cancel;
+            }
+            Console.WriteLine($"[{kind}] {text} [{string.Join(" | ", shown)}] -> {answer ?? "(cancel)"}");
             return answer;
         }
 

@@ -132,8 +132,7 @@ namespace AirComix.Tests
             Assert.Contains("act=android.intent.action.SENDTO dat=mailto:feedback@comicreader.example", Printed(() => Tap("cell_option_email")));
             Assert.Contains("[browser] market://details", Printed(() => Tap("cell_option_rate")));
             Assert.Contains("[browser] http://comicserver.example", Printed(() => Tap("cell_option_server")));
-            Tap("cell_option_update_notice");
-            Assert.Equal(S("UPDATE_NOTICE"), Dialogs.Last);
+            Assert.Contains("[alert] " + S("UPDATE_NOTICE"), Printed(() => Tap("cell_option_update_notice")));
             Tap("cell_option_clearcache");
             Assert.True(File.Exists(cover));
             User.Answer(S("yes"));
@@ -180,7 +179,8 @@ namespace AirComix.Tests
 
         /// <summary>
         /// The reader follows the page-turning rows: without animation the next-page button turns the page at once,
-        /// and with the volume keys on, volume down and up turn it forward and back.
+        /// without scrolling the pager to the next page, and with the volume keys on, volume down and up turn it forward
+        /// and back.
         /// </summary>
         [Fact]
         public void TheReaderTurnsPagesAsThePageTurningRowsSay()
@@ -194,9 +194,12 @@ namespace AirComix.Tests
             {
                 RecentTests.OpenSeries("Turning");
                 RecentTests.Read("vol 1");
+                var scrolled = false;
+                Screen.Elements(User.Page).OfType<CarouselView>().Single().ScrollToRequested += (s, e) => scrolled |= e.ScrollToPosition == ScrollToPosition.MakeVisible;
                 User.Press(S("next_page"));
                 var turned = Screen.Text(User.Page);
                 Assert.DoesNotContain("1 / 3", turned);
+                Assert.False(scrolled);
                 var activity = AndroidHost.Activities.Last();
                 Assert.True(activity.DispatchKeyEvent(new KeyEvent(KeyEventActions.Down, Keycode.VolumeUp)));
                 User.Settle();

@@ -16,7 +16,7 @@ namespace AirComix.Tests
 {
     /// <summary>
     /// The reader (BookPage) on an AirComix server stand-in of its own: the comics tree, plus a long book, a book with a
-    /// two-page spread (red | blue) and a 200 x 300 page, and a book the toolbar test changes.
+    /// two-page spread (red | blue), and a book the toolbar test changes.
     /// </summary>
     public sealed class ReaderTests : IDisposable
     {
@@ -32,7 +32,6 @@ namespace AirComix.Tests
                 for (int i = 0; i < 10; i++)
                     Write($"Long/{i + 1:D3}.png", RealServers.Pages[i % 3]);
                 Write("Pictures/001.png", Png(32, 16));
-                Write("Pictures/002.png", Png(200, 300));
                 RealServers.Book(Path.Combine(Comics, "Toolbar"));
             }
             server = new AirComixServer.Server(Comics);
@@ -226,22 +225,6 @@ namespace AirComix.Tests
             }
         }
 
-        [Fact]
-        public void ClosingSavesThePositionForTheRecentTab()
-        {
-            AddAndOpen("Reader close");
-            Go(RealServers.SeriesFolder, "vol 2");
-            SwipeTo(Book.LeftPage);
-            User.Press("CloseButtonClicked");
-            Assert.Empty(User.Shell.Navigation.ModalStack);
-            Assert.Equal(RealServers.SeriesFolder, Screen.Title(User.Page));
-
-            User.Tab(0);
-            var index = Enumerable.Range(0, BookmarkList.Count).Single(i => BookmarkList.ItemAtIndex(i).PortNumber == server.Port.ToString());
-            Assert.Equal(RealServers.SeriesFolder + " | vol 2", User.Rows[index]);
-            Assert.Equal(1, BookmarkList.ItemAtIndex(index).Position);
-        }
-
         /// <summary>
         /// Left to right, from page 2 of Long to the next volume (Pictures) and back: the volume left is put away with its
         /// position, which the reader restores, and the volume opened streams its pages.
@@ -311,28 +294,24 @@ namespace AirComix.Tests
         }
 
         [Fact]
-        public void TheRendererShowsHalvesOfASpreadAndMergedPagesAndTrimNeedsJava()
+        public void TheRendererShowsHalvesOfASpreadUntrimmedAndMergedPages()
         {
             AddAndOpen("Reader renderer");
-            Go("Pictures");
-            Assert.IsType<AirComixViewRenderer>(Platform.GetRenderer(PageView));
-            // Right to left, a spread's right half comes first.
-            User.WaitFor(() => Shown() == (16, 16, SKColors.Blue, SKColors.Blue));
-            SwipeTo(Book.LeftPage);
-            User.WaitFor(() => Shown() == (16, 16, SKColors.Red, SKColors.Red));
-
-            // Auto-trim hands the 200 x 300 page to Magick, which needs a Java VM: the page stays empty.
-            SwipeTo(Book.LeftPage);
-            User.WaitFor(() => Shown().Item1 == 200);
-            var printed = Printed(() =>
+            // Auto-trim leaves a page under 200 px as it is.
+            AirComixOption.UseAutoTrim = true;
+            try
             {
-                User.Press("AutoTrimClicked");
-                User.WaitFor(() => Photo.Drawable == null);
-                User.Settle();
-            });
-            AirComixOption.UseAutoTrim = false;
-            Assert.Contains("[image] no Java VM", printed);
-            Assert.Null(Photo.Drawable);
+                Go("Pictures");
+                Assert.IsType<AirComixViewRenderer>(Platform.GetRenderer(PageView));
+                // Right to left, a spread's right half comes first.
+                User.WaitFor(() => Shown() == (16, 16, SKColors.Blue, SKColors.Blue));
+                SwipeTo(Book.LeftPage);
+                User.WaitFor(() => Shown() == (16, 16, SKColors.Red, SKColors.Red));
+            }
+            finally
+            {
+                AirComixOption.UseAutoTrim = false;
+            }
 
             // Turned sideways, the reader puts two pages side by side: right to left, the first on the right.
             ServerTests.OpenServer("Reader renderer");

@@ -47,7 +47,7 @@ namespace AirComix.Tests
         }
 
         /// <summary>
-        /// A book read and closed is listed in Recent; tapping it goes to its folder on the Server tab and opens it at
+        /// A book read and closed (close button, back key) is listed in Recent; tapping it goes to its folder on the Server tab and opens it at
         /// the page it was closed at. The row's button deletes one entry, the title bar's button all, once confirmed.
         /// </summary>
         [Fact]
@@ -60,7 +60,7 @@ namespace AirComix.Tests
             OpenSeries("Recent");
             Read("vol 2");
             TurnTo(2);
-            LeavingTests.Back();
+            User.Press("CloseButtonClicked");
 
             User.Tab(0);
             Assert.Equal(new[] { RealServers.SeriesFolder + " | vol 2" }, User.Rows);

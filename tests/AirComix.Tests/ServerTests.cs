@@ -123,8 +123,10 @@ namespace AirComix.Tests
             {
                 AddUrlServer("Locked", locked.Port, "wrong");
                 User.Tab(1);
+                User.Answer(S("ok"));
                 User.TapRow("Locked");
-                User.WaitFor(() => Dialogs.Last == S("fail_load_list"));
+                User.WaitFor(() => Dialogs.Answers.IsEmpty);
+                Assert.Equal(S("fail_load_list"), Dialogs.Last);
                 Assert.IsType<ServerPage>(User.Page);
             }
         }

@@ -114,19 +114,23 @@ namespace AirComix.Tests
             User.Start();
             var local = Path.Combine(AirComixPath.DownloadFolder, RealServers.Archive);
             var whole = File.ReadAllBytes(Path.Combine(servers.Comics, RealServers.Archive));
+            // The first half came before the download stopped; the rest comes by Range or REST. The part kept carries a
+            // mark (in the first entry's local time stamp, which readers take from the central directory instead).
+            var part = whole[..(whole.Length / 2)];
+            part[10] ^= 0xFF;
+            var resumed = part.Concat(whole[part.Length..]).ToArray();
             foreach (var type in new[] { "WebDAV", "FTP" })
             {
                 Add(type, type + " downloads");
                 if (File.Exists(local)) File.Delete(local);
-                // The first half came before the download stopped; the rest comes by Range or REST.
                 var key = ServerTests.Saved(type + " downloads").Child(RealServers.GroupFolder).Child(Archive).KeyPath();
-                File.WriteAllBytes(Path.Combine(Path.GetTempPath(), key), whole[..(whole.Length / 2)]);
+                File.WriteAllBytes(Path.Combine(Path.GetTempPath(), key), part);
                 ServerTests.OpenServer(type + " downloads");
                 OpenGroup();
                 if (AirComixOption.DownloadConfirm) User.Answer(S("yes"));
                 User.PressInRow(Archive);
                 User.WaitFor(() => File.Exists(local));
-                Assert.Equal(whole, File.ReadAllBytes(local));
+                Assert.Equal(resumed, File.ReadAllBytes(local));
             }
         }
 
