@@ -72,13 +72,9 @@ namespace Xamarin.Forms.Platform.Android
             var shown = buttons.Append(cancel).Where(b => b != null).ToArray();
             var answer = Answers.TryDequeue(out var next) ? next : cancel;
             // A user can press only a button the dialog shows; a prompt takes any text.
-            if (kind != "prompt" && !shown.Contains(answer))
-            {
-                Console.WriteLine($"[{kind}] {text} [{string.Join(" | ", shown)}] -> {answer} is not shown: (cancel)");
-                return cancel;
-            }
-            Console.WriteLine($"[{kind}] {text} [{string.Join(" | ", shown)}] -> {answer ?? "(cancel)"}");
-            return answer;
+            var pressed = kind == "prompt" || shown.Contains(answer) ? answer : cancel;
+            Console.WriteLine($"[{kind}] {text} [{string.Join(" | ", shown)}] -> {(pressed != answer ? answer + " is not shown: " : "")}{pressed ?? "(cancel)"}");
+            return pressed;
         }
 
         internal static void Subscribe()
