@@ -43,23 +43,6 @@ namespace AirComix.Tests
             return Screen.Text(cell) + " " + Screen.Elements(cell).OfType<Image>().Select(i => ((FileImageSource)i.Source).File).FirstOrDefault();
         }
 
-        /// <summary>What the app prints (intents, browser, dialogs) while the action runs.</summary>
-        static string Printed(Action action)
-        {
-            var console = Console.Out;
-            var output = new StringWriter();
-            Console.SetOut(output);
-            try
-            {
-                action();
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
-            return output.ToString();
-        }
-
         /// <summary>
         /// Each setting row, tapped round its values, shows and stores a new value at each tap and comes back to the
         /// first. Dark mode sets the app's theme and the status bar; text size sets the app's text style.
@@ -129,10 +112,10 @@ namespace AirComix.Tests
             User.WaitFor(() => File.Exists(cover));
 
             User.Tab(4);
-            Assert.Contains("act=android.intent.action.SENDTO dat=mailto:feedback@comicreader.example", Printed(() => Tap("cell_option_email")));
-            Assert.Contains("[browser] market://details", Printed(() => Tap("cell_option_rate")));
-            Assert.Contains("[browser] http://comicserver.example", Printed(() => Tap("cell_option_server")));
-            Assert.Contains("[alert] " + S("UPDATE_NOTICE"), Printed(() => Tap("cell_option_update_notice")));
+            Assert.Contains("act=android.intent.action.SENDTO dat=mailto:feedback@comicreader.example", User.Printed(() => Tap("cell_option_email")));
+            Assert.Contains("[browser] market://details", User.Printed(() => Tap("cell_option_rate")));
+            Assert.Contains("[browser] http://comicserver.example", User.Printed(() => Tap("cell_option_server")));
+            Assert.Contains("[alert] " + S("UPDATE_NOTICE"), User.Printed(() => Tap("cell_option_update_notice")));
             Tap("cell_option_clearcache");
             Assert.True(File.Exists(cover));
             User.Answer(S("yes"));

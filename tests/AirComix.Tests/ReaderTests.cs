@@ -111,16 +111,6 @@ namespace AirComix.Tests
             return bitmap.GetPixel(0, 0);
         }
 
-        static string Printed(Action action)
-        {
-            var (output, error, text) = (Console.Out, Console.Error, new StringWriter());
-            Console.SetOut(text);
-            Console.SetError(text);
-            try { action(); }
-            finally { Console.SetOut(output); Console.SetError(error); }
-            return text.ToString();
-        }
-
         [Fact]
         public void OpensAFolderBookAndAZipBookAndStreamsTheirPages()
         {
@@ -285,7 +275,7 @@ namespace AirComix.Tests
         {
             AddAndOpen("Reader share");
             Go("Toolbar");
-            var shared = Printed(() => User.Press("ShareButtonClicked")).Split("[share] ")[1].Trim();
+            var shared = User.Printed(() => User.Press("ShareButtonClicked")).Split("[share] ")[1].Trim();
             Assert.Equal(RealServers.Pages[0], File.ReadAllBytes(shared));
 
             Write("Toolbar/001.png", RealServers.Pages[2]);

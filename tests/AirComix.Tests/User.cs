@@ -76,6 +76,23 @@ namespace AirComix.Tests
             Settle();
         }
 
+        /// <summary>What the app prints (intents, browser, share, dialogs) while the action runs.</summary>
+        public static string Printed(Action action)
+        {
+            var console = Console.Out;
+            var output = new System.IO.StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            return output.ToString();
+        }
+
         /// <summary>Answers the next dialogs, in order: a button label, or the text typed into a prompt.</summary>
         public static void Answer(params string[] answers)
         {
