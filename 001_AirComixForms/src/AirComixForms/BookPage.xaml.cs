@@ -935,7 +935,7 @@ namespace AirComixForms
 
 		async Task ShareButtonClicked(object sender, EventArgs e)
 		{
-			var fromFilePath = vm.CenterPageBinding.Path1;
+			var fromFilePath = vm.CenterPageBinding?.Path1;
 			if (File.Exists(fromFilePath))
 			{
 				// The page is copied to a fixed capture path, overwriting any earlier copy, and
