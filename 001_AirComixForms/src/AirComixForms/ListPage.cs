@@ -137,10 +137,10 @@ namespace AirComixForms
             var nextBookmark = AirComixPCL.AirComixLink.CheckNext(bookmark);
             if (nextBookmark == null)
             {
-                // No further step in this folder, so the link ends here and the list stays as it
-                // is.
+                // No further step in this folder, so the link ends here and OnResume carries on
+                // as usual.
                 AirComixPCL.AirComixLink.ToBookmark(null);
-                return true;
+                return false;
             }
 
             // Remembered so that returning to this page centres the list on the folder that was
@@ -235,6 +235,7 @@ namespace AirComixForms
                 return;
 
             bool keepGoing = false;
+            Book target = null;
             // A pass that is already running owns the loader; this call drops out rather than
             // queueing.
             if (!thumbnailLocker.TryEnter())
@@ -242,7 +243,7 @@ namespace AirComixForms
 
             try
             {
-                Book target = vm.DownloadTarget();
+                target = vm.DownloadTarget();
                 if (target == null)
                     return;
 
@@ -261,7 +262,11 @@ namespace AirComixForms
                 // A failed load is counted so the view model can stop choosing the same row.
                 target.RetryCount++;
             }
-            catch (Exception) { }
+            catch (Exception)
+            {
+                if (target != null)
+                    target.RetryCount++;
+            }
             finally
             {
                 // Released before the next pass is scheduled, otherwise that pass would fail
