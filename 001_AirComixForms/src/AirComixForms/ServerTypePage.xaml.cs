@@ -94,6 +94,11 @@ namespace AirComixForms
             catch (Exception ex)
             {
                 PCLLogger.WriteLog(ex.ToString());
+                CancelWaiting();
+                if (!token.IsCancellationRequested)
+                {
+                    await this.ShowLocalizedMessageBox("alert_server_add_failed", DialogButtons.OK);
+                }
             }
         }
 
