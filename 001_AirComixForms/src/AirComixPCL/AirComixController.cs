@@ -366,7 +366,7 @@ namespace AirComixPCL
                         {
                             dir2 = $"{bookmark.Current}/{dir}";
                         }
-                        var fullPath = AirComixPath.LocalPath(dir2);
+                        var fullPath = bookmark.IsExternal() ? AirComixPath.ExternalPath(dir2) : AirComixPath.LocalPath(dir2);
                         if (PCLFile.FileExists(fullPath))
                         {
                             PCLFile.DeleteFile(fullPath);
