@@ -196,7 +196,7 @@ namespace AirComixPCL
 			string	failedMessage = PCLLocal.GetString("alert_server_add_failed");
 			try {
 				var code = PCLUtil.ParseQueryString(uri.AbsoluteUri, "code");
-				var token = code == null || PCLUtil.ParseQueryString(uri.AbsoluteUri, "state") != state ? null : await GetRefreshToken(code, ct).ConfigureAwait (false);
+				var token = code == null || state == null || PCLUtil.ParseQueryString(uri.AbsoluteUri, "state") != state ? null : await GetRefreshToken(code, ct).ConfigureAwait (false);
 				if (token != null && !string.IsNullOrEmpty(token.access_token)) {
 					var account = await RestClient.PostText<BasicAccount>(Endpoint.GetCurrentAccount, null, token.access_token, ct).ConfigureAwait (false);
 					

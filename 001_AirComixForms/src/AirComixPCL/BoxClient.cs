@@ -41,7 +41,7 @@ namespace AirComixPCL
 
         public static async Task<OAuthToken> GetRefreshToken(string code, string callbackState, CancellationToken ct)
         {
-            if (callbackState != state)
+            if (state == null || callbackState != state)
             {
                 return null;
             }

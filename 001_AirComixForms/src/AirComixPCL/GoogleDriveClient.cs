@@ -83,7 +83,7 @@ namespace AirComixPCL
 
         public static Task<OAuthToken> GetRefreshToken(string code, string callbackState, CancellationToken ct)
         {
-            if (callbackState != state)
+            if (state == null || callbackState != state)
             {
                 // This returns a null Task, not a Task holding null; awaiting it throws, and in
                 // AddServer the catch block turns that into the failure message.
