@@ -266,6 +266,7 @@ namespace AirComixPCL
 			var resp = await respTask.ConfigureAwait(false);
             if (!resp.IsSuccessStatusCode)
             {
+                resp.Dispose();
                 return null;
             }
             return await resp.Content.ReadAsStreamAsync().ConfigureAwait(false);
