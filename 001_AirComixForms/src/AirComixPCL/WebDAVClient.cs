@@ -289,7 +289,10 @@ namespace AirComixPCL
 						case "version-controlled-configuration":
 							// Skipped so their nested href elements do not overwrite the
 							// resource's own Href.
-							reader.Skip ();
+							if (!reader.IsEmptyElement) {
+								var depth = reader.Depth;
+								while (reader.Read () && reader.Depth > depth) {}
+							}
 							break;
 						default:
 							break;
