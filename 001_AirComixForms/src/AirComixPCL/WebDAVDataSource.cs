@@ -110,12 +110,19 @@ namespace AirComixPCL
 					return null;
 				}
 				var result = new AirComixFolder ();
+				var selfName = LastSegment (bookmark.Current);
+				if (selfName.Length == 0) {
+					selfName = LastSegment (client.BaseDir ?? "");
+				}
+				var selfSeen = false;
 				foreach (var item in resources) {
 					var name = item.DisplayName;
 					if (item.IsCollection) {
-						// Depth 1 also returns the folder itself; it is dropped when its name
-						// equals BaseDir or ends the current path.
-						if (name != client.BaseDir && !bookmark.Current.EndsWith (name)) {
+						// Depth 1 also returns the folder itself; the first collection named like
+						// the last segment of the current path (or of BaseDir at the root) is dropped.
+						if (!selfSeen && name == selfName) {
+							selfSeen = true;
+						} else if (name.Length != 0) {
 							result.Directories.Add (name);
 						}
 					} else if (AirComixPath.IsZipFile (name)) {
@@ -132,6 +139,12 @@ namespace AirComixPCL
 				PCLLogger.WriteLog (exc.ToString ());
 				return null;
 			}
+		}
+
+		private static string LastSegment (string path)
+		{
+			var trimmed = path.TrimEnd ('/');
+			return trimmed.Substring (trimmed.LastIndexOf ('/') + 1);
 		}
 		#endregion
 	}
