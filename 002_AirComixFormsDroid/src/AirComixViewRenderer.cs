@@ -138,6 +138,11 @@ namespace AirComixForms.Droid
                     photoView.ViewTap += PhotoView_ViewTap;
                     SetNativeControl(photoView);
                 }
+                else
+                {
+                    photoView.ViewTap -= PhotoView_ViewTap;
+                    photoView.ViewTap += PhotoView_ViewTap;
+                }
                 if (AirComixOption.Fullscreen)
                 {
                     photoView.SetScaleType(ImageView.ScaleType.FitXy);
