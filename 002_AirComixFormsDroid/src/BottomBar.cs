@@ -136,7 +136,13 @@ namespace AirComixForms.Droid
             var uriString = "market://details?id=com.welrelio.dokidokipostbox";
             var myIntent2 = new Intent(Intent.ActionView, Android.Net.Uri.Parse(uriString));
             // Uses a market: link, which needs an app that can open it.
-            Context.StartActivity(myIntent2);
+            try
+            {
+                Context.StartActivity(myIntent2);
+            }
+            catch (ActivityNotFoundException)
+            {
+            }
         }
     }
 }

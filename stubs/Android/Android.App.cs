@@ -307,6 +307,11 @@ namespace Android.Content
         SingleTop = 0x20000000,
     }
 
+    public class ActivityNotFoundException : Exception
+    {
+        public ActivityNotFoundException(string message) : base(message) { }
+    }
+
     public class Intent : Java.Lang.Object
     {
         public const string ActionChooser = "android.intent.action.CHOOSER";
