@@ -119,9 +119,9 @@ namespace AirComixForms.Droid
                 var maxWidth = (int)(leftSize.Width + rightSize.Width);
                 var maxHeight = (int)(leftSize.Height > rightSize.Height ? leftSize.Height : rightSize.Height);
                 var x = 0f;
-                // The vertical offset is measured from the half height, not from the canvas
-                // height, so a shorter canvas can cut the taller page.
-                var y = (halfSize.Height - leftSize.Height) / 2;
+                // The vertical offset is measured from the canvas height, so each page is
+                // centred in it.
+                var y = (maxHeight - leftSize.Height) / 2;
                 var image = Bitmap.CreateBitmap(
                     maxWidth,
                     maxHeight, Bitmap.Config.Argb8888
@@ -132,7 +132,7 @@ namespace AirComixForms.Droid
                     canvas.DrawBitmap(leftImage, null, rect, paint);
 
                     x = leftSize.Width;
-                    y = (halfSize.Height - rightSize.Height) / 2;
+                    y = (maxHeight - rightSize.Height) / 2;
                     rect = new RectF(x, y, x + rightSize.Width, y + rightSize.Height);
                     canvas.DrawBitmap(rightImage, null, rect, paint);
                 }
@@ -560,7 +560,7 @@ namespace AirComixForms.Droid
                 }
             }
             catch (Exception) { }
-            // Size.Empty marks an unreadable file; IsDecodableImage depends on this.
+            // Size.Empty marks a file that could not be read.
             return Drawing.Size.Empty;
         }
 
@@ -669,7 +669,8 @@ namespace AirComixForms.Droid
 
         public static bool IsDecodableImage(string path)
         {
-            return !ImageSize(path).IsEmpty;
+            var size = ImageSize(path);
+            return size.Width > 0 && size.Height > 0;
         }
     }
 
