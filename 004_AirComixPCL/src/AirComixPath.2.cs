@@ -150,7 +150,7 @@ public static class AirComixPath
 	/// </summary>
 	public static string FirstPathComponent(this string thisString)
 	{
-		var strings = thisString.Split(PathSeparatorArray, 2, StringSplitOptions.RemoveEmptyEntries);
+		var strings = thisString.Split(PathSeparatorArray, StringSplitOptions.RemoveEmptyEntries);
 
 		if (strings.Length > 0)
 			return strings[0];
@@ -328,7 +328,7 @@ public static class AirComixPath
         var path = LocalPath(input);
         for (var index = 0; ; ++index) {
             if (index > 0)
-                path = LocalPath(String.Format("{0}({1}){2}", filename, index, extension));
+                path = LocalPath(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(input) ?? "", String.Format("{0}({1}){2}", filename, index, extension)));
             if (false == PCLFile.FileExists(path))
                 break;
         }

@@ -399,10 +399,9 @@ namespace AirComixPCL
 			int next = 0;
 			while(true)
 			{
-				// The numbered names use only the file name, so any folder part of the input is
-				// dropped and these land directly under LocalRootFolder.
+				// The numbered names keep any folder part of the input.
 				if(next > 0)
-					newInput = LocalPath(String.Format("{0}({1}){2}", file, next, extension));
+					newInput = LocalPath(Path.Combine(Path.GetDirectoryName(input) ?? "", String.Format("{0}({1}){2}", file, next, extension)));
 
 				if(!PCLFile.FileExists(newInput))
 					break;
