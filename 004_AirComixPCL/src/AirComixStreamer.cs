@@ -60,6 +60,12 @@ public class AirComixStreamer
                 if (!downloadCompleted)
                     downloadCompleted = PCLFile.FileExists(lastPath);
 
+                if (!downloadCompleted && zipStreamingTask != null && zipStreamingTask.IsCompleted && !zipCts.IsCancellationRequested)
+                {
+                    zipCts = new CancellationTokenSource();
+                    zipStreamingTask = bookmark.DataSource().ResumeDownload(bookmark, bookmark.Current.RemoveLastCharacter(), resumePath, lastPath, zipCts.Token);
+                }
+
                 var selectedPath = downloadCompleted ? lastPath : resumePath;
                 using (var zipStream = PCLFile.OpenRead(selectedPath))
 				{
