@@ -328,7 +328,13 @@ namespace AirComixPCL
 								case "version-controlled-configuration":
 									// Skips these subtrees so their nested href does not overwrite
 									// the resource's own href.
-									reader.Skip();
+									int skipDepth = reader.Depth;
+									if (!reader.IsEmptyElement)
+									{
+										while (reader.Read() && !(reader.NodeType == XmlNodeType.EndElement && reader.Depth == skipDepth))
+										{
+										}
+									}
 									break;
 							}
 							break;
