@@ -100,16 +100,18 @@ namespace AirComixPCL
 				}
 
 				var folder = new AirComixFolder();
+				string currentPath = bookmark.Current.TrimEnd('/');
+				bool skippedSelf = false;
 				foreach (var item in webDAV)
 				{
 					string name = item.DisplayName;
 					if (item.IsCollection)
 					{
 						// Leaves out the folder being listed, since it appears in its own Depth-1
-						// listing. The EndsWith test also drops any child folder whose name is a
-						// suffix of the current path.
-						if (name == client.BaseDir || bookmark.Current.EndsWith(name))
+						// listing. Only one entry matching the last path segment is skipped.
+						if (name == client.BaseDir || (!skippedSelf && (currentPath == name || currentPath.EndsWith("/" + name))))
 						{
+							skippedSelf = skippedSelf || name != client.BaseDir;
 							continue;
 						}
 						folder.Directories.Add(name);
