@@ -63,19 +63,18 @@ namespace Melvibex.PCLController
                 SizeF leftSize = leftImage.SizeToFit(halfSize);
                 SizeF rightSize = rightImage.SizeToFit(halfSize);
                 int width = (int)(leftSize.Width + rightSize.Width);
-                // The canvas is only as tall as the taller page, while centring uses
-                // halfSize.Height; when both pages are shorter than that, the offset pushes them
-                // down and the bottom can be cut off.
+                // The canvas is only as tall as the taller page, and each page is centred
+                // vertically within that height.
                 int height = (int)(leftSize.Height > rightSize.Height ? leftSize.Height : rightSize.Height);
                 float offsetX = 0f;
-                float offsetY = (halfSize.Height - leftSize.Height) / 2;
+                float offsetY = (height - leftSize.Height) / 2;
                 Bitmap composited = Bitmap.CreateBitmap(width, height, Bitmap.Config.Argb8888);
                 using (Canvas canvas = new Canvas(composited))
                 {
                     RectF rect = new RectF(offsetX, offsetY, offsetX + leftSize.Width, offsetY + leftSize.Height);
                     canvas.DrawBitmap(leftImage, null, rect, paint);
                     offsetX = leftSize.Width;
-                    offsetY = (halfSize.Height - rightSize.Height) / 2;
+                    offsetY = (height - rightSize.Height) / 2;
                     rect = new RectF(offsetX, offsetY, offsetX + rightSize.Width, offsetY + rightSize.Height);
                     canvas.DrawBitmap(rightImage, null, rect, paint);
                 }
@@ -593,7 +592,7 @@ namespace Melvibex.PCLController
         public static bool IsDecodableImage(string path)
         {
             Size size = ImageSize(path);
-            return !size.IsEmpty;
+            return size.Width > 0 && size.Height > 0;
         }
     }
 }
