@@ -97,7 +97,7 @@ namespace Melvibex.PCLController
 			SurfaceOrientation rotation = windowService.DefaultDisplay.Rotation;
 			// Rotation is relative to the device's natural orientation, so on a device that is
 			// naturally landscape the result is the other way round.
-			bool isPortrait = rotation == SurfaceOrientation.Rotation90 || rotation == SurfaceOrientation.Rotation270;
+			bool isPortrait = rotation == SurfaceOrientation.Rotation0 || rotation == SurfaceOrientation.Rotation180;
 			if (!isPortrait)
 				return DeviceOrientations.Landscape;
 			return DeviceOrientations.Portrait;
