@@ -180,7 +180,7 @@ namespace AirComixForms.Droid
 		private string FindRootPath(string path)
 		{
 			var dirList = path.Split(Path.DirectorySeparatorChar);
-			var newPath = "";
+			var newPath = path.StartsWith(Path.DirectorySeparatorChar.ToString()) ? Path.DirectorySeparatorChar.ToString() : "";
 			foreach (var itr in dirList)
 			{
 				if (itr.Length == 0)

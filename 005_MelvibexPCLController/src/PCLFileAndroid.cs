@@ -199,7 +199,7 @@ namespace Melvibex.PCLController
         private string FindRootPath(string path)
         {
             var parts = path.Split(System.IO.Path.DirectorySeparatorChar);
-            string rel_path = "";
+            string rel_path = path.StartsWith(System.IO.Path.DirectorySeparatorChar.ToString()) ? System.IO.Path.DirectorySeparatorChar.ToString() : "";
             foreach (var part in parts)
             {
                 if (part.Length > 0)
