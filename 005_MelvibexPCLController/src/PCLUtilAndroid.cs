@@ -105,10 +105,10 @@ namespace Melvibex.PCLController
 			StringPointer pa = new StringPointer(a);
 			StringPointer pb = new StringPointer(b);
 
-			// If either string is empty the result is 0, so an empty string counts as equal to
-			// every other string.
+			// If either string is empty it sorts before the other one, and two empty strings are
+			// equal.
 			if (!pa || !pb)
-				return 0;
+				return pa ? 1 : (pb ? -1 : 0);
 			while (pa) {   // http://www.codeproject.com/Articles/3642/String-Sorting-Made-Simple-Punctuations-Considered	
 				if (!pb)
 					return 1;

@@ -15,7 +15,7 @@ namespace Melvibex.PCLController
             StringPointer pa = new StringPointer(a);
             StringPointer pb = new StringPointer(b);
 
-            // If either string is empty the result is 0, so an empty name ties with everything.
+            // An empty string sorts before any other, and two empty strings are equal.
             if ((bool)pa && (bool)pb) // both not empty
             {
                 while (pa)
@@ -81,6 +81,10 @@ namespace Melvibex.PCLController
                 {
                     return -1;
                 }
+            }
+            else if (pa || pb)
+            {
+                return pa ? 1 : -1;
             }
 
             return 0;
