@@ -215,7 +215,9 @@ namespace Android.App
             var type = intent.Component ?? Resolve(intent);
             if (type == null)
             {
-                // Another app would handle it; none is installed here.
+                // The system shows a chooser itself; any other intent needs another app, and none is installed here.
+                if (intent.Action != Intent.ActionChooser)
+                    throw new Android.Content.ActivityNotFoundException($"No Activity found to handle {intent}");
                 Console.WriteLine($"[intent] {intent}");
                 return null;
             }
