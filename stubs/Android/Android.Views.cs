@@ -60,6 +60,13 @@ namespace Android.Views
 
         public event EventHandler Click;
 
+        /// <summary>A tap on the view: its click handlers run.</summary>
+        public bool PerformClick()
+        {
+            Click?.Invoke(this, EventArgs.Empty);
+            return Click != null;
+        }
+
         public void SetBackgroundColor(Android.Graphics.Color color) => BackgroundColor = color;
         public void SetBackgroundResource(int resid) { }
         public void SetPadding(int left, int top, int right, int bottom) { }

@@ -113,7 +113,8 @@ namespace AirComix.Tests
         /// <summary>
         /// The first three book openings are free of ads; after them each opening checks whether 120 minutes have
         /// passed since the last ad. The ad service never has an ad ready here, and the book opens all the same.
-        /// The schedule's state is stored, so this reads it before and after each opening.
+        /// The schedule's state is stored, so this reads it before and after each opening. With no ad, the in-house
+        /// banner shows; tapped on a phone with no store app, it leaves the app as it is.
         /// </summary>
         [Fact]
         public void AdsLeaveThreeOpeningsFreeAndNeverHoldUpABook()
@@ -131,6 +132,11 @@ namespace AirComix.Tests
             }
             var clockStarted = PCLSaver.LoadObject<DateTime>("LastAdTime2");
             Assert.InRange(clockStarted, DateTime.Now.AddMinutes(-120), DateTime.Now);
+
+            var page = User.Page;
+            var bottomBar = Android.App.AndroidHost.Activities.Last().Window.DecorView.Descendants().OfType<AirComixForms.Droid.BottomBar>().Single();
+            Assert.True(bottomBar.Descendants().OfType<Android.Widget.ImageView>().Single().PerformClick());
+            Assert.Same(page, User.Page);
         }
     }
 }

@@ -95,6 +95,30 @@ namespace AirComix.Tests
             Read(ServerTests.Saved("lighttpd"), FolderBook);
         }
 
+        /// <summary>
+        /// WebDAV lists a folder itself among its children; a child of the same name, made on the server and pulled in
+        /// with a refresh, is listed all the same.
+        /// </summary>
+        [Fact]
+        public void AWebDavFolderInsideOneOfTheSameNameIsListed()
+        {
+            var inner = Path.Combine(servers.Comics, RealServers.SeriesFolder, RealServers.SeriesFolder);
+            RealServers.Book(inner);
+            try
+            {
+                Add("WebDAV", "nested");
+                ServerTests.OpenServer("nested");
+                User.TapRow(RealServers.SeriesFolder);
+                User.WaitFor(() => Screen.Title(User.Page) == RealServers.SeriesFolder);
+                User.Pull();
+                Assert.Equal(new[] { RealServers.SeriesFolder, "vol 1", "vol 2" }, User.Rows.OrderBy(row => row));
+            }
+            finally
+            {
+                Directory.Delete(inner, true);
+            }
+        }
+
         [Fact]
         public void AnFtpServerIsAddedWithItsUtf8SwitchAndItsArchiveOpens()
         {
