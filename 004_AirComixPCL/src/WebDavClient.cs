@@ -150,7 +150,7 @@ namespace AirComixPCL
 		/// Depth 1 returns the folder itself and its direct children. Returns null on a non-success
 		/// status or any exception, so callers must check for null.
 		/// </summary>
-		public async Task<List<WebDAVResource>> PorpfindAsync(string remotePath, CancellationToken token)
+		public async Task<List<WebDAVResource>> PropfindAsync(string remotePath, CancellationToken token)
 		{
 			try
 			{

@@ -93,7 +93,7 @@ namespace AirComixPCL
 			{
 				var client = GetClient(bookmark);
 
-				List<WebDAVResource> webDAV = await client.PorpfindAsync(bookmark.Current, token).ConfigureAwait(false);
+				List<WebDAVResource> webDAV = await client.PropfindAsync(bookmark.Current, token).ConfigureAwait(false);
 				if (webDAV == null)
 				{
 					return null;

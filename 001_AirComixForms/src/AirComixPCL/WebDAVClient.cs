@@ -151,7 +151,7 @@ namespace AirComixPCL
 		/// Lists one folder level (Depth 1). Returns null on a non-200/207 status or on any
 		/// exception, so callers cannot tell a failure from a cancellation.
 		/// </summary>
-		public async Task<List<WebDAVResource>> PorpfindAsync (string remotePath, CancellationToken token)
+		public async Task<List<WebDAVResource>> PropfindAsync (string remotePath, CancellationToken token)
 		{
 			try{
 				var url = UrlPrefix;

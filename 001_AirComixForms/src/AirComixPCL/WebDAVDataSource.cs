@@ -100,7 +100,7 @@ namespace AirComixPCL
 		{
 			try{
 				var client = GetClient (bookmark);
-				var task = client.PorpfindAsync (bookmark.Current, token);
+				var task = client.PropfindAsync (bookmark.Current, token);
 				// Returns null when the token cancels before the listing finishes.
 				if (!await ServerDataSourceHelper.WaitUntil (task, token)) {
 					return null;
