@@ -138,7 +138,7 @@ namespace Melvibex.PCLController
 				if (char.IsDigit (pb))
 					return 1;
 
-				int ret = ComapreChar(pa, pb);
+				int ret = CompareChar(pa, pb);
 				if (ret > 0) return 1;
 				if (ret < 0) return -1;
 				pa++;
@@ -188,7 +188,7 @@ namespace Melvibex.PCLController
 				return 0;
 			return weighta - weightb; 		//返回其顺序位置的差
 		}
-		private int ComapreChar(char a, char b) {
+		private int CompareChar(char a, char b) {
 			var r = WeightCompareChar(a, b);
 			if(r != 0) return r;
 			return string.Compare(a.ToString(), b.ToString(), StringComparison.InvariantCultureIgnoreCase);

@@ -69,7 +69,7 @@ namespace Melvibex.PCLController
                     {
                         return 1;
                     }
-                    int cmpWeight = ComapreChar(pa, pb);
+                    int cmpWeight = CompareChar(pa, pb);
                     if (cmpWeight > 0)
                         return 1;
                     if (cmpWeight < 0)
@@ -144,7 +144,7 @@ namespace Melvibex.PCLController
             return aw - bw;
         }
 
-        static int ComapreChar(char a, char b)
+        static int CompareChar(char a, char b)
         {
             var ret = WeightCompareChar(a, b);
             if (ret != 0)
