@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Melvibex.PCLController
 {
-    public static class SingalCenter
+    public static class SignalCenter
     {
 		/// <summary>
 		/// Observers are held until RemoveAllObservers; adding the same one twice means it is
