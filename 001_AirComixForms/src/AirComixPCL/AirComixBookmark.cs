@@ -520,7 +520,7 @@ namespace AirComixPCL {
 				this.Position = saved.Position;
 				this.IsLastHalf = saved.IsLastHalf;
 			}
-			if (this.ReadingDirection == 0) {
+			if (this.ReadingDirection == ReadingDirectionMode.Default) {
 				this.ReadingDirection = saved.ReadingDirection;
 			}
 		}
