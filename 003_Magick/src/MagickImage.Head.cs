@@ -8,9 +8,10 @@ namespace Magick {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='magick']/class[@name='MagickImage']"
 	/// <summary>
-	/// The head of the partial class whose members MagickImage.cs, .2.cs, .3.cs, .4.cs and .5.cs
-	/// bind: the Register attribute, the peer-member overrides (_members is in .5.cs), the
-	/// constructors and the delegate fields the Get*Handler methods of those pieces cache into.
+	/// The head of the partial class whose members MagickImage.Properties.cs and the four
+	/// MagickImage.Methods*.cs pieces bind: the Register attribute, the peer-member overrides
+	/// (_members is in MagickImage.MethodsSToZ.cs), the constructors and the delegate fields the
+	/// Get*Handler methods of those pieces cache into.
 	/// </summary>
 	[global::Android.Runtime.Register ("magick/MagickImage", DoNotGenerateAcw=true)]
 	public partial class MagickImage : global::Magick.Magick {
@@ -72,8 +73,8 @@ namespace Magick {
 			}
 		}
 
-		// cropImage sorts between colorFloodfillImage (end of .2.cs) and edgeImage (start of
-		// .3.cs); it is bound here so the five pieces stay as they are.
+		// cropImage sorts between colorFloodfillImage (end of MethodsAToC) and edgeImage (start of
+		// MethodsEToM); it is bound here so the five pieces stay as they are.
 		static Delegate? cb_cropImage_Lfakeawt_Rectangle_;
 #pragma warning disable 0169
 		static Delegate GetCropImage_Lfakeawt_Rectangle_Handler ()
