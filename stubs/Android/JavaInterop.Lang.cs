@@ -1,5 +1,5 @@
 // Stand-in for Java.Lang.Object and Java.IO.ISerializable from Mono.Android, as the Magick binding
-// (003_Magick) and the Android stand-ins beside this file use them.
+// and the Android stand-ins beside this file use them.
 // Why: there is no Java VM here, so an Object is a plain managed object whose Handle stays zero (only a
 // Java VM hands out references); finding the peer of a non-zero handle throws NotSupportedException.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the Android.Runtime part of Mono.Android that the Magick binding (003_Magick) calls:
+// Stand-in for the Android.Runtime part of Mono.Android that the Magick binding calls:
 // the [Register] attribute, handle ownership, JNIEnv, JNINativeWrapper and XAPeerMembers.
 // Why: the binding is compiled for .NET here, where there is no Java VM; every member that would
 // need one throws NotSupportedException ("no Java VM: ...").

@@ -1,4 +1,4 @@
-// Stand-in for the Java.Interop types that the Magick binding (003_Magick) calls: JniPeerMembers with its
+// Stand-in for the Java.Interop types that the Magick binding calls: JniPeerMembers with its
 // method and field accessors, JniArgumentValue, JniObjectReference, JniType and TypeManager.
 // Why: the binding is compiled for .NET here, where there is no Java VM; every call into Java throws
 // NotSupportedException ("no Java VM: <class>.<member signature>").
