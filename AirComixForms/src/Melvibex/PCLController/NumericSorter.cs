@@ -16,7 +16,7 @@ namespace Melvibex.PCLController
             StringPointer pb = new StringPointer(b);
 
             // An empty string sorts before any other, and two empty strings are equal.
-            if ((bool)pa && (bool)pb) // both not empty
+            if (pa && pb) // both not empty
             {
                 while (pa)
                 {
