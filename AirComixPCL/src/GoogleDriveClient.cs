@@ -177,21 +177,6 @@ namespace AirComixPCL
             return RestClient.GetDownload(uri, accessToken, resume, ct);
         }
 
-        private static string GetQueryValue(string uriString, string name)
-        {
-            int q = uriString.IndexOf('?');
-            if (q == -1) return null;
-            foreach (string part in uriString.Substring(q + 1).Split('&'))
-            {
-                int eq = part.IndexOf('=');
-                if (eq > 0 && part.Substring(0, eq) == name)
-                {
-                    return Uri.UnescapeDataString(part.Substring(eq + 1));
-                }
-            }
-            return null;
-        }
-
         /// <summary>
         /// Completes sign-in from the redirect URI. Returns "" on success or a localized message on
         /// failure, and never throws.
@@ -202,7 +187,7 @@ namespace AirComixPCL
             try
             {
                 string s = uri.AbsoluteUri;
-                if (state == null || GetQueryValue(s, "state") != state)
+                if (state == null || PCLUtil.ParseQueryString(s, "state") != state)
                 {
                     return failedMessage;
                 }

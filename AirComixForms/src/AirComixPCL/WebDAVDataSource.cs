@@ -110,9 +110,9 @@ namespace AirComixPCL
 					return null;
 				}
 				var result = new AirComixFolder ();
-				var selfName = LastSegment (bookmark.Current);
+				var selfName = bookmark.Current.TrimEnd ('/').LastPathComponent ();
 				if (selfName.Length == 0) {
-					selfName = LastSegment (client.BaseDir ?? "");
+					selfName = (client.BaseDir ?? "").TrimEnd ('/').LastPathComponent ();
 				}
 				var selfSeen = false;
 				foreach (var item in resources) {
@@ -139,12 +139,6 @@ namespace AirComixPCL
 				PCLLogger.WriteLog (exc.ToString ());
 				return null;
 			}
-		}
-
-		private static string LastSegment (string path)
-		{
-			var trimmed = path.TrimEnd ('/');
-			return trimmed.Substring (trimmed.LastIndexOf ('/') + 1);
 		}
 		#endregion
 	}
