@@ -244,13 +244,26 @@ namespace AirComixPCL
         {
             if (this.keyPath == null)
             {
-                // The folder-specific key is reduced to its string hash so that it can serve as a
-                // single file or folder name. String.GetHashCode is not guaranteed to be stable
-                // across processes or runtimes, and different keys can collide, so paths stored
-                // under this value may not be found again after a restart.
-                this.keyPath = this.Key().GetHashCode().ToString();
+                // The folder-specific key is reduced to a hash that stays the same across processes
+                // and runtimes, so that it can serve as a single file or folder name. Different keys
+                // can still collide.
+                this.keyPath = StableHash(this.Key());
             }
             return this.keyPath;
+        }
+
+        private static string StableHash(string text)
+        {
+            ulong hash = 14695981039346656037UL;
+            foreach (char c in text)
+            {
+                unchecked
+                {
+                    hash ^= c;
+                    hash *= 1099511628211UL;
+                }
+            }
+            return hash.ToString();
         }
 
         public string KeyAtDir(string dir)
@@ -287,7 +300,7 @@ namespace AirComixPCL
             // This builds the same kind of hash key as KeyPath, but for a subfolder, without
             // caching. The separator follows KeyAtDir, so it agrees with the key a Child bookmark
             // would produce only because Key replaces '/' with '-'.
-            return AirComixPath.ThumbnailPath(KeyAtDir(dir).GetHashCode().ToString());
+            return AirComixPath.ThumbnailPath(StableHash(KeyAtDir(dir)));
         }
 
         public string BookmarkPath()

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using AirComixForms;
@@ -30,16 +31,23 @@ namespace AirComix.Tests
         [Fact]
         public void BackTwiceWithinThreeAndAHalfSecondsExits()
         {
-            var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", $"\"{typeof(LeavingTests).Assembly.Location}\"")
-            { RedirectStandardOutput = true };
-            using var app = Process.Start(start);
-            var lines = app.StandardOutput.ReadToEnd().Split('\n').Select(l => l.TrimEnd('\r'));
-            app.WaitForExit();
+            var (lines, exitCode) = Run("");
 
-            Assert.Equal(0, app.ExitCode);
+            Assert.Equal(0, exitCode);
             User.Start();
             var toast = "[toast] " + PCLLocal.GetString("back_confirm");
             Assert.Equal(new[] { toast, toast, "[still running]" }, lines.Where(l => l == toast || l == "[still running]"));
+        }
+
+        /// <summary>Runs this assembly as a program (Main) in a process of its own, and returns what it printed.</summary>
+        public static (string[] Lines, int ExitCode) Run(string arguments)
+        {
+            var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet", $"\"{typeof(LeavingTests).Assembly.Location}\" {arguments}")
+            { RedirectStandardOutput = true };
+            using var app = Process.Start(start);
+            var lines = app.StandardOutput.ReadToEnd().Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
+            app.WaitForExit();
+            return (lines, app.ExitCode);
         }
 
         /// <summary>Going to the home screen with a book open saves the page read, before the book is closed.</summary>
@@ -62,9 +70,20 @@ namespace AirComix.Tests
             Back();
         }
 
-        /// <summary>Starts the app and presses back on the Local tab's root page: once, again 3.6 s later, then at once.</summary>
-        public static int Main()
+        /// <summary>
+        /// Starts the app and presses back on the Local tab's root page: once, again 3.6 s later, then at once.
+        /// Given a data folder, starts the app on it instead and prints whether each Recent row's cover is found.
+        /// </summary>
+        public static int Main(string[] args)
         {
+            if (args.Length == 1)
+            {
+                Environment.SetEnvironmentVariable("AIRCOMIX_DATA", args[0]);
+                User.Tab(0);
+                foreach (var book in RecentTests.Books())
+                    Console.WriteLine("[cover] " + File.Exists(book.Cover));
+                return 0;
+            }
             User.Tab(2);
             Back();
             Thread.Sleep(3600);

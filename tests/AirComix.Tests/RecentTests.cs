@@ -39,6 +39,9 @@ namespace AirComix.Tests
             User.Settle();
         }
 
+        /// <summary>The books that the Recent tab lists.</summary>
+        public static Book[] Books() => ((IEnumerable)Screen.Elements(User.Page).OfType<CollectionView>().First().ItemsSource).Cast<Book>().ToArray();
+
         static void DeleteAll(string answer)
         {
             User.Tab(0);
@@ -64,7 +67,9 @@ namespace AirComix.Tests
 
             User.Tab(0);
             Assert.Equal(new[] { RealServers.SeriesFolder + " | vol 2" }, User.Rows);
-            Assert.True(File.Exists(((IEnumerable)Screen.Elements(User.Page).OfType<CollectionView>().First().ItemsSource).Cast<Book>().Single().Cover));
+            Assert.True(File.Exists(Books().Single().Cover));
+            // The app started again, in a process of its own, on the same data finds the cover too.
+            Assert.Equal(new[] { "[cover] True" }, LeavingTests.Run($"\"{Environment.GetEnvironmentVariable("AIRCOMIX_DATA")}\"").Lines.Where(l => l.StartsWith("[cover]")));
             Read("vol 2");
             Assert.Contains("2 / 3", Screen.Text(User.Page));
             LeavingTests.Back();

@@ -256,9 +256,20 @@ namespace AirComixPCL {
 		/// </summary>
 		public string KeyPath() {
 			if (this.keyPath == null) {
-				this.keyPath = this.Key().GetHashCode().ToString();
+				this.keyPath = StableHash(this.Key());
 			}
 			return this.keyPath;
+		}
+
+		private static string StableHash(string text) {
+			ulong hash = 14695981039346656037UL;
+			foreach (char c in text) {
+				unchecked {
+					hash ^= c;
+					hash *= 1099511628211UL;
+				}
+			}
+			return hash.ToString();
 		}
 
 		/// <summary>
@@ -281,7 +292,7 @@ namespace AirComixPCL {
 		}
 
 		public string ThumbnailPathAtDir(string dir) {
-			return AirComixPath.ThumbnailPath(this.KeyAtDir(dir).GetHashCode().ToString());
+			return AirComixPath.ThumbnailPath(StableHash(this.KeyAtDir(dir)));
 		}
 
 		/// <summary>
